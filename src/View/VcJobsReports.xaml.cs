@@ -10,7 +10,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using PresetGUI.Model;
 
 namespace PresetGUI.View
 {

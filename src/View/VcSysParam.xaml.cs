@@ -10,7 +10,6 @@ using System.Windows.Markup;
 using System.Windows.Controls;
 using Microsoft.Windows.Controls;
 using System.Text;
-using PresetGUI.Classes;
 using PresetGUI.Controls;
 using DataGridCellEditEndingEventArgs = Microsoft.Windows.Controls.DataGridCellEditEndingEventArgs;
 

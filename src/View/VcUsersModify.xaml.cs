@@ -5,7 +5,6 @@ using System.Windows.Data;
 using System.Windows.Media.Animation;
 using System.Linq;
 using System.Data.Linq;
-using PresetGUI.Reports;
 using PresetGUI.View;
 using PresetGUI.Controls;
 using System.Linq.Expressions;
