@@ -5,18 +5,11 @@ namespace PresetGUI.View
     using System.Linq;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-    public class VcCurvesEdit : PresetGUI.Controls.ViewControl, System.Windows.Markup.IComponentConnector {
+    public partial class VcCurvesEdit : PresetGUI.Controls.ViewControl {
         private PresetGUI.Controls.PopUpLayer parent;
         private tbInkZone inkZone;
         private tbCurveProfile profile;
         private List<tbCurveCurrent> listNewValues;
-        internal CurrentCurve chartCurve;
-        internal Microsoft.Windows.Controls.DataGrid dgData;
-        internal System.Windows.Controls.Button btnAdd;
-        internal System.Windows.Controls.Button btnRem;
-        internal System.Windows.Controls.Button btnReset;
-        private bool _contentLoaded;
         
         public VcCurvesEdit(PresetGUI.Controls.PopUpLayer parent, int curveProfID, int towerID, int sideID, int colorID, int inkZoneID)
             : base(false) {
@@ -435,78 +428,6 @@ namespace PresetGUI.View
             Type_Initial=1,
             Type_Upper=2,
             Type_Lower=3
-        }
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/PresetGUI;component/view/vccurvesedit.xaml", System.UriKind.Relative);
-            
-            #line 1 "..\..\..\View\VcCurvesEdit.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-            
-            #line default
-            #line hidden
-        }
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        internal System.Delegate _CreateDelegate(System.Type delegateType, string handler) {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity", Justification="Generated code.")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1800:DoNotCastUnnecessarily", Justification="Generated code.")]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId)
-            {
-            case 1:
-            this.chartCurve = ((CurrentCurve)(target));
-            return;
-            case 2:
-            this.dgData = ((Microsoft.Windows.Controls.DataGrid)(target));
-            
-            #line 28 "..\..\..\View\VcCurvesEdit.xaml"
-            this.dgData.CellEditEnding += new System.EventHandler<Microsoft.Windows.Controls.DataGridCellEditEndingEventArgs>(this.dgData_CellEditEnding);
-            
-            #line default
-            #line hidden
-            return;
-            case 3:
-            this.btnAdd = ((System.Windows.Controls.Button)(target));
-            
-            #line 36 "..\..\..\View\VcCurvesEdit.xaml"
-            this.btnAdd.Click += new System.Windows.RoutedEventHandler(this.btnAdd_Click);
-            
-            #line default
-            #line hidden
-            return;
-            case 4:
-            this.btnRem = ((System.Windows.Controls.Button)(target));
-            
-            #line 43 "..\..\..\View\VcCurvesEdit.xaml"
-            this.btnRem.Click += new System.Windows.RoutedEventHandler(this.btnCancel_Click);
-            
-            #line default
-            #line hidden
-            return;
-            case 5:
-            this.btnReset = ((System.Windows.Controls.Button)(target));
-            
-            #line 50 "..\..\..\View\VcCurvesEdit.xaml"
-            this.btnReset.Click += new System.Windows.RoutedEventHandler(this.btnReset_Click);
-            
-            #line default
-            #line hidden
-            return;
-            default:
-            this._contentLoaded = true;
-            return;
-            }
         }
     }
 }

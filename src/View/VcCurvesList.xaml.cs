@@ -1,6 +1,7 @@
 using Microsoft.Windows.Controls;
 using PresetGUI.Controls;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media.Imaging;
@@ -36,6 +37,19 @@ namespace PresetGUI.View
             // The search text is trimmed and split on single spaces, so consecutive spaces yield
             // empty terms; an empty box yields one empty term.
             dgData.ItemsSource = SearchProfiles(txtName.Text.Trim().Split(new char[] { ' ' }));
+        }
+
+        /// <summary>
+        /// The profiles whose name holds every term; an empty term matches every name.
+        /// </summary>
+        private List<tbCurveProfile> SearchProfiles(string[] terms)
+        {
+            IQueryable<tbCurveProfile> query = db.tbCurveProfile;
+            foreach (string term in terms)
+            {
+                query = query.Where(p => p.name.Contains(term));
+            }
+            return query.ToList();
         }
 
         private void OnUpdate(Boolean commitUpdate)

@@ -741,6 +741,64 @@ namespace PresetGUI.View {
             }
         }
 
+        /// <summary>
+        /// Lists the ink zones that pass the filters, one CurrentCurve each, and shows page 1. A
+        /// zone is listed when it holds current values of this profile changed within the dates,
+        /// or, with show empty checked, when it holds none.
+        /// </summary>
+        private void SearchCurves() {
+            var query = from i in db.tbInkZone select i;
+
+            // The empty first entry of each list is not in its table and filters nothing.
+            tbLines lineselected = cbLine.SelectedValue as tbLines;
+            if (lineselected != null && db.tbLines.Contains(lineselected))
+                query = query.Where(i => i.tbTowers.tbLines == lineselected);
+
+            tbFolders folderselected = cbFolder.SelectedValue as tbFolders;
+            if (folderselected != null && db.tbFolders.Contains(folderselected))
+                query = query.Where(i => i.tbTowers.tbFoldersTowers.Any(o => o.tbFolders == folderselected));
+
+            tbTowers towerselected = cbTower.SelectedValue as tbTowers;
+            if (towerselected != null && db.tbTowers.Contains(towerselected))
+                query = query.Where(i => i.tbTowers == towerselected);
+
+            tbTowerSide sideselected = cbSide.SelectedValue as tbTowerSide;
+            if (sideselected != null && db.tbTowerSide.Contains(sideselected))
+                query = query.Where(i => i.tbTowerSide == sideselected);
+
+            tbColors colorselected = cbColor.SelectedValue as tbColors;
+            if (colorselected != null && db.tbColors.Contains(colorselected))
+                query = query.Where(i => i.tbColors == colorselected);
+
+            int inkZoneID;
+            if (int.TryParse(txtInkZone.Text, out inkZoneID))
+                query = query.Where(i => i.inkZoneID == inkZoneID);
+
+            // The end date counts as a whole day.
+            DateTime? startDate = dpStartDate.SelectedDate;
+            DateTime? endDate = dpEndDate.SelectedDate;
+            if (endDate != null) endDate = endDate.Value.AddDays(1);
+            bool showEmpty = chkShowEmpty.IsChecked == true;
+
+            query = query.Where(i => i.tbCurveCurrent.Any(c => c.tbCurveProfile == profile &&
+                                                               (startDate == null || c.modifyDate >= startDate) &&
+                                                               (endDate == null || c.modifyDate < endDate)) ||
+                                     (showEmpty && !i.tbCurveCurrent.Any(c => c.tbCurveProfile == profile)));
+
+            searchRes = query.OrderBy(i => i.towerID).ThenBy(i => i.sideID).ThenBy(i => i.colorID).ThenBy(i => i.inkZoneID);
+            totalPages = (searchRes.Count() + resultCurves.Count - 1) / resultCurves.Count;
+
+            // refreshCurrentPage hides every slot first, so an empty result shows none, as page 0
+            // of 0.
+            currentPage = 1;
+            refreshCurrentPage();
+            if (totalPages == 0) currentPage = 0;
+
+            lblPager.Content = string.Format(Utils.getLoc("txtCv_PageOf"), currentPage, totalPages);
+            lblPager2.Content = string.Format(Utils.getLoc("txtCv_PageOf"), currentPage, totalPages);
+            checkPaginationButtons();
+        }
+
         private void dpStartDate_SelectedDateChanged(object sender, SelectionChangedEventArgs e) {
             SearchCurves();
         }
