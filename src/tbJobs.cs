@@ -831,5 +831,14 @@ namespace PresetGUI
 			this.SendPropertyChanging();
 			entity.tbJobs = null;
 		}
+		
+		/// <summary>
+		/// Id of the tbJobsStatus row of a printing job, whose pages take scanned files. This is the
+		/// id vcjobsmodify and VcJobsList use for it; App.JobStatus names 3 Confirmed.
+		/// </summary>
+		public enum jobStatus
+		{
+			INSERTING = 3,
+		}
 	}
 }

@@ -121,6 +121,25 @@ namespace PresetGUI.View
         }
 
 
+        /// <summary>
+        /// Id of the tbJobsStatus row of a printing job, the job whose pages take files. This is
+        /// the id vcjobsmodify and VcJobsList use for it; App.JobStatus names 3 Confirmed.
+        /// </summary>
+        public enum JobStatus
+        {
+            PROCESSING = 3,
+        }
+
+        /// <summary>
+        /// Ids of the tbScanStatus rows (App.ScanStatus): 1 Valid, the status a file gets back when
+        /// its job is cancelled, and 3 Processed.
+        /// </summary>
+        public enum FileScanStatus
+        {
+            RECEIVED = 1,
+            PARSED = 3,
+        }
+
         #region Variables
 
         private const int MIN_SECONDS_REFRESH = 10;
@@ -233,6 +252,57 @@ namespace PresetGUI.View
         {
             searchFiles();
             RefreshTime();
+        }
+
+        /// <summary>
+        /// Fills dgFile with a row for each resume of the files found, and a row for each found
+        /// file without a resume while no profile is chosen. Only resumes of a profile of the line
+        /// are listed, when the search was opened for a line.
+        /// </summary>
+        private void searchFiles()
+        {
+            IQueryable<tbScanFiles> qFiles = db.tbScanFiles;
+            if (dpFileStartDate.SelectedDate.HasValue)
+            {
+                DateTime startDate = dpFileStartDate.SelectedDate.Value.Date;
+                qFiles = qFiles.Where(o => o.read_date >= startDate);
+            }
+            if (dpFileEndDate.SelectedDate.HasValue)
+            {
+                // read_date holds the time too, so the whole end day is taken
+                DateTime endDate = dpFileEndDate.SelectedDate.Value.Date.AddDays(1);
+                qFiles = qFiles.Where(o => o.read_date < endDate);
+            }
+            // The empty entries of the combos are not in the database: no filter
+            tbScanStatus statusSelected = cbFileStatus.SelectedValue as tbScanStatus;
+            if (statusSelected != null && db.tbScanStatus.Contains(statusSelected))
+                qFiles = qFiles.Where(o => o.statusID == statusSelected.statusID);
+            if (txtFileName.Text != string.Empty)
+            {
+                string fileName = txtFileName.Text;
+                qFiles = qFiles.Where(o => o.name_source.Contains(fileName));
+            }
+
+            IQueryable<tbScanResumes> qResumes = qFiles.SelectMany(o => o.tbScanResumes);
+            if (line != null)
+                qResumes = qResumes.Where(o => o.tbScanProfiles.lineID == line.lineID);
+            tbScanProfiles profileSelected = cbFileProfile.SelectedValue as tbScanProfiles;
+            bool profileFilter = profileSelected != null && db.tbScanProfiles.Contains(profileSelected);
+            if (profileFilter)
+                qResumes = qResumes.Where(o => o.profileID == profileSelected.profileID);
+
+            List<DataGridItemFile> listFiles = new List<DataGridItemFile>();
+            foreach (tbScanResumes scanResume in qResumes)
+                listFiles.Add(new DataGridItemFile(scanResume));
+            if (!profileFilter)
+            {
+                foreach (tbScanFiles scanFile in qFiles.Where(o => !o.tbScanResumes.Any()))
+                    listFiles.Add(new DataGridItemFile(scanFile));
+            }
+
+            dgFile.ItemsSource = null;
+            dgFile.ItemsSource = listFiles.OrderBy(o => o.fileID).ToList();
+            fileLastRefresh = DateTime.Now;
         }
         #endregion
 

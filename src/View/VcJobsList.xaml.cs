@@ -131,6 +131,53 @@ namespace PresetGUI.View
             RefreshTime();
         }
 
+        /// <summary>
+        /// Fills dgJob with the jobs that match the filters. A filter left empty does not filter.
+        /// </summary>
+        private void searchJobs()
+        {
+            IQueryable<tbJobs> qJobs = db.tbJobs;
+            if (dpJobStartDate.SelectedDate.HasValue)
+            {
+                DateTime startDate = dpJobStartDate.SelectedDate.Value.Date;
+                qJobs = qJobs.Where(o => o.date >= startDate);
+            }
+            if (dpJobEndDate.SelectedDate.HasValue)
+            {
+                DateTime endDate = dpJobEndDate.SelectedDate.Value.Date.AddDays(1);
+                qJobs = qJobs.Where(o => o.date < endDate);
+            }
+            // The empty entries of the combos are not in the database: no filter
+            tbJobsStatus statusSelected = cbJobStatus.SelectedValue as tbJobsStatus;
+            if (statusSelected != null && db.tbJobsStatus.Contains(statusSelected))
+                qJobs = qJobs.Where(o => o.statusID == statusSelected.statusID);
+            tbPublications publicationSelected = cbJobPublication.SelectedValue as tbPublications;
+            if (publicationSelected != null && db.tbPublications.Contains(publicationSelected))
+                qJobs = qJobs.Where(o => o.pubCode == publicationSelected.pubCode);
+            tbEdition editionSelected = cbJobEdition.SelectedValue as tbEdition;
+            if (editionSelected != null && db.tbEdition.Contains(editionSelected))
+                qJobs = qJobs.Where(o => o.pubCode == editionSelected.pubCode && o.editionCode == editionSelected.editionCode);
+            if (iudSubproduct.Value.HasValue)
+            {
+                int subproduct = iudSubproduct.Value.Value;
+                qJobs = qJobs.Where(o => o.subproduct == subproduct);
+            }
+
+            // Completion is counted from the pages of each job, so it is filtered on the rows
+            List<DataGridItemJob> listJobs = new List<DataGridItemJob>();
+            foreach (tbJobs job in qJobs)
+            {
+                DataGridItemJob dgjob = new DataGridItemJob(job);
+                if ((!iudJobPercentMin.Value.HasValue || dgjob.completion >= iudJobPercentMin.Value)
+                    && (!iudJobPercentMax.Value.HasValue || dgjob.completion <= iudJobPercentMax.Value))
+                    listJobs.Add(dgjob);
+            }
+
+            dgJob.ItemsSource = null;
+            dgJob.ItemsSource = listJobs;
+            jobLastRefresh = DateTime.Now;
+        }
+
         private void btnJobReset_Click(object sender, RoutedEventArgs e)
         {
             // Reset sets each filter in turn, and every change fires its own handler. That means
@@ -320,6 +367,53 @@ namespace PresetGUI.View
         {
             searchFiles();
             RefreshTime();
+        }
+
+        /// <summary>
+        /// Fills dgFile with a row for each resume of the files found, and a row for each found
+        /// file without a resume while no profile is chosen.
+        /// </summary>
+        private void searchFiles()
+        {
+            IQueryable<tbScanFiles> qFiles = db.tbScanFiles;
+            if (dpFileStartDate.SelectedDate.HasValue)
+            {
+                DateTime startDate = dpFileStartDate.SelectedDate.Value.Date;
+                qFiles = qFiles.Where(o => o.read_date >= startDate);
+            }
+            if (dpFileEndDate.SelectedDate.HasValue)
+            {
+                // read_date holds the time too, so the whole end day is taken
+                DateTime endDate = dpFileEndDate.SelectedDate.Value.Date.AddDays(1);
+                qFiles = qFiles.Where(o => o.read_date < endDate);
+            }
+            tbScanStatus statusSelected = cbFileStatus.SelectedValue as tbScanStatus;
+            if (statusSelected != null && db.tbScanStatus.Contains(statusSelected))
+                qFiles = qFiles.Where(o => o.statusID == statusSelected.statusID);
+            if (txtFileName.Text != String.Empty)
+            {
+                string fileName = txtFileName.Text;
+                qFiles = qFiles.Where(o => o.name_source.Contains(fileName));
+            }
+
+            IQueryable<tbScanResumes> qResumes = qFiles.SelectMany(o => o.tbScanResumes);
+            tbScanProfiles profileSelected = cbFileProfile.SelectedValue as tbScanProfiles;
+            bool profileFilter = profileSelected != null && db.tbScanProfiles.Contains(profileSelected);
+            if (profileFilter)
+                qResumes = qResumes.Where(o => o.profileID == profileSelected.profileID);
+
+            List<DataGridItemFile> listFiles = new List<DataGridItemFile>();
+            foreach (tbScanResumes scanResume in qResumes)
+                listFiles.Add(new DataGridItemFile(scanResume));
+            if (!profileFilter)
+            {
+                foreach (tbScanFiles scanFile in qFiles.Where(o => !o.tbScanResumes.Any()))
+                    listFiles.Add(new DataGridItemFile(scanFile));
+            }
+
+            dgFile.ItemsSource = null;
+            dgFile.ItemsSource = listFiles.OrderBy(o => o.fileID).ToList();
+            fileLastRefresh = DateTime.Now;
         }
 
         private void btnFileReset_Click(object sender, RoutedEventArgs e)
