@@ -20,6 +20,12 @@ namespace PresetGUI.View
             : base(false)
         {
             InitializeComponent();
+            lblPublication.Content = Utils.getLoc("txtCv_Filter");
+            btnAdd.Content = Utils.getLoc("txtBtn_Add");
+            btnOpen.Content = Utils.getLoc("txtBtn_Open");
+            btnCopy.Content = Utils.getLoc("txtBtn_Copy");
+            btnRefresh.Content = Utils.getLoc("txtBtn_Refresh");
+            btnRemove.Content = Utils.getLoc("txtBtn_Remove");
             this.Title = Utils.getLoc("txtTab_Curves") + ": " + Utils.getLoc("txtTab_Browser");
             this.Icon = new System.Windows.Controls.Image() { Source = new BitmapImage(new Uri("/PresetGUI;component/Resources/Images/icons/curve.png", UriKind.Relative)) };
             this.section = App.Sections.Curves;

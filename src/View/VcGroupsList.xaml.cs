@@ -21,6 +21,11 @@ namespace PresetGUI.View
             : base(false)
         {
             InitializeComponent();
+            btnAdd.Content = Utils.getLoc("txtBtn_Add");
+            btnRemove.Content = Utils.getLoc("txtBtn_Remove");
+            btnSelectAll.Content = Utils.getLoc("txtBtn_SelectAll");
+            btnSelectNone.Content = Utils.getLoc("txtBtn_SelectNone");
+            btnEdit.Content = Utils.getLoc("txtBtn_Edit");
             this.Title = Utils.getLoc("txtTab_Groups");
             this.Icon = new System.Windows.Controls.Image() { Source = new BitmapImage(new Uri("/PresetGUI;component/Resources/Images/icons/group.png", UriKind.Relative)) };
             this.section = App.Sections.Groups;

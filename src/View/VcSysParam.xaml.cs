@@ -570,6 +570,9 @@ namespace PresetGUI.View
                 srcBinding.Mode = BindingMode.OneWay;
                 srcBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 ScannerForm.SetBinding(Grid.DataContextProperty, srcBinding);
+                // The fields have no change handlers of their own: an edit that reaches the row
+                // marks the screen changed, so Save is enabled for it.
+                db.tbScanParams.First().PropertyChanged += (s, e) => fieldChanged();
             }
         }
         
@@ -798,11 +801,17 @@ namespace PresetGUI.View
             //case Misc
             if (db.tbMiscParams.Count() > 0)
             {
+                // The first characters that Utils.getSectionAlias and getFormerAlias understand:
+                // '0' or '1' numbers from that digit, a letter names by letters from it.
+                cbFirstSection.ItemsSource = new List<string>() { "0", "1", "A" };
+                cbFirstFormer.ItemsSource = new List<string>() { "0", "1", "A" };
+
                 Binding srcBinding = new Binding();
                 srcBinding.Source = db.tbMiscParams.First();
                 srcBinding.Mode = BindingMode.OneWay;
                 srcBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 MiscForm.SetBinding(Grid.DataContextProperty, srcBinding);
+                db.tbMiscParams.First().PropertyChanged += (s, e) => fieldChanged();
 
                 List<ColorRow> rows = new List<ColorRow>();
                 foreach (tbColors color in db.tbColors)

@@ -24,6 +24,7 @@ namespace PresetGUI.View
             :base(false, dbdc)
         {
             InitializeComponent();
+            chkActive.Content = Utils.getLoc("txtUs_Active");
             user = userToModify;
             BindDataToEditForm();
             if (user.userID == 0)
@@ -141,6 +142,8 @@ namespace PresetGUI.View
             cbGroup.ItemsSource = db.tbGroups.ToList();
             cbGroup.DisplayMemberPath = "name";
             
+            //language bindings: the key is the culture code that App.currentLang takes
+            cbLanguage.ItemsSource = App.availableLanguages;
         }
     }
 }

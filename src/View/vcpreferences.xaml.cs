@@ -16,11 +16,30 @@ namespace PresetGUI.View
         public VcPreferences()
         {
             InitializeComponent();
+            lblId.Content = Utils.getLoc("txtUs_ID");
+            lblUserName.Content = Utils.getLoc("txtUs_UserName");
+            lblPassword.Content = Utils.getLoc("txtUs_Password");
+            lblPasswordCon.Content = Utils.getLoc("txtUs_PasswordCon");
+            lblName.Content = Utils.getLoc("txtUs_Name");
+            lblGroup.Content = Utils.getLoc("txtUs_Group");
+            lblLanguage.Content = Utils.getLoc("txtPr_Language");
             this.Title = Utils.getLoc("txtTab_Preferences");
             this.Icon = new Image { Source = new BitmapImage(new Uri("/PresetGUI;component/Resources/Images/icons/preferences.png", UriKind.Relative)) };
             this.section = App.Sections.Preferences;
 
             BindDataToEditForm();
+        }
+
+        /// <summary>
+        /// Change tracking is wired after loading, as in VcCurvesModify, so that filling the form
+        /// is not counted as a user edit; Save is then enabled by the user's own changes.
+        /// </summary>
+        private void ViewControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            txtPassword.PasswordChanged += fieldChanged;
+            txtPasswordCon.PasswordChanged += fieldChanged;
+            txtName.TextChanged += fieldChanged;
+            cbLanguage.SelectionChanged += fieldChanged;
         }
 
         protected override bool saveViewChanges()
@@ -84,6 +103,9 @@ namespace PresetGUI.View
             cbGroup.SetBinding(ComboBox.ItemsSourceProperty, binding);
             cbGroup.SelectedValuePath = "groupID";
             cbGroup.DisplayMemberPath = "name";
+
+            // Languages combobox: its value is the culture code that App.currentLang takes
+            cbLanguage.ItemsSource = App.availableLanguages;
     }
 
     }
