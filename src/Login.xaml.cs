@@ -15,6 +15,16 @@ namespace PresetGUI
         {
             InitializeComponent();
             App.currentLang = Properties.Settings.Default.LastLanguage;
+
+            // Texts in the language just chosen.
+            tabUser.Header = Utils.getLoc("txtLg_User");
+            lblUser.Content = Utils.getLoc("txtLg_UserName");
+            lblPwd.Content = Utils.getLoc("txtLg_Password");
+            tabConect.Header = Utils.getLoc("txtLg_Connection");
+            lblHost.Content = Utils.getLoc("txtLg_Host");
+            btnConect.Content = Utils.getLoc("txtLg_Connect");
+            btnClear.Content = Utils.getLoc("txtLg_Clear");
+            btnExit.Content = Utils.getLoc("txtLg_Exit");
         }
 
         private void btnConect_Click(object sender, RoutedEventArgs e)
@@ -61,6 +71,17 @@ namespace PresetGUI
                 }
             }
             
+        }
+
+        private void btnClear_Click(object sender, RoutedEventArgs e)
+        {
+            Utils.clearTextBox(this);
+            txtPwd.Password = String.Empty;
+        }
+
+        private void btnExit_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
         }
 
         private void txtField_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
