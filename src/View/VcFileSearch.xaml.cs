@@ -261,27 +261,8 @@ namespace PresetGUI.View
         /// </summary>
         private void searchFiles()
         {
-            IQueryable<tbScanFiles> qFiles = db.tbScanFiles;
-            if (dpFileStartDate.SelectedDate.HasValue)
-            {
-                DateTime startDate = dpFileStartDate.SelectedDate.Value.Date;
-                qFiles = qFiles.Where(o => o.read_date >= startDate);
-            }
-            if (dpFileEndDate.SelectedDate.HasValue)
-            {
-                // read_date holds the time too, so the whole end day is taken
-                DateTime endDate = dpFileEndDate.SelectedDate.Value.Date.AddDays(1);
-                qFiles = qFiles.Where(o => o.read_date < endDate);
-            }
-            // The empty entries of the combos are not in the database: no filter
-            tbScanStatus statusSelected = cbFileStatus.SelectedValue as tbScanStatus;
-            if (statusSelected != null && db.tbScanStatus.Contains(statusSelected))
-                qFiles = qFiles.Where(o => o.statusID == statusSelected.statusID);
-            if (txtFileName.Text != string.Empty)
-            {
-                string fileName = txtFileName.Text;
-                qFiles = qFiles.Where(o => o.name_source.Contains(fileName));
-            }
+            IQueryable<tbScanFiles> qFiles = filterScanFiles(db, dpFileStartDate.SelectedDate, dpFileEndDate.SelectedDate,
+                cbFileStatus.SelectedValue as tbScanStatus, txtFileName.Text);
 
             IQueryable<tbScanResumes> qResumes = qFiles.SelectMany(o => o.tbScanResumes);
             if (line != null)
@@ -303,6 +284,32 @@ namespace PresetGUI.View
             dgFile.ItemsSource = null;
             dgFile.ItemsSource = listFiles.OrderBy(o => o.fileID).ToList();
             fileLastRefresh = DateTime.Now;
+        }
+
+        /// <summary>
+        /// The scan files read within the dates, of the status and holding the name given; a
+        /// filter left empty does not filter. VcJobsList's files tab searches with it too.
+        /// </summary>
+        internal static IQueryable<tbScanFiles> filterScanFiles(Preset3TDBDataContext db, DateTime? startDate, DateTime? endDate, tbScanStatus status, string fileName)
+        {
+            IQueryable<tbScanFiles> qFiles = db.tbScanFiles;
+            if (startDate.HasValue)
+            {
+                DateTime start = startDate.Value.Date;
+                qFiles = qFiles.Where(o => o.read_date >= start);
+            }
+            if (endDate.HasValue)
+            {
+                // read_date holds the time too, so the whole end day is taken
+                DateTime end = endDate.Value.Date.AddDays(1);
+                qFiles = qFiles.Where(o => o.read_date < end);
+            }
+            // The empty entries of the combos are not in the database: no filter
+            if (status != null && db.tbScanStatus.Contains(status))
+                qFiles = qFiles.Where(o => o.statusID == status.statusID);
+            if (fileName != string.Empty)
+                qFiles = qFiles.Where(o => o.name_source.Contains(fileName));
+            return qFiles;
         }
         #endregion
 

@@ -375,26 +375,8 @@ namespace PresetGUI.View
         /// </summary>
         private void searchFiles()
         {
-            IQueryable<tbScanFiles> qFiles = db.tbScanFiles;
-            if (dpFileStartDate.SelectedDate.HasValue)
-            {
-                DateTime startDate = dpFileStartDate.SelectedDate.Value.Date;
-                qFiles = qFiles.Where(o => o.read_date >= startDate);
-            }
-            if (dpFileEndDate.SelectedDate.HasValue)
-            {
-                // read_date holds the time too, so the whole end day is taken
-                DateTime endDate = dpFileEndDate.SelectedDate.Value.Date.AddDays(1);
-                qFiles = qFiles.Where(o => o.read_date < endDate);
-            }
-            tbScanStatus statusSelected = cbFileStatus.SelectedValue as tbScanStatus;
-            if (statusSelected != null && db.tbScanStatus.Contains(statusSelected))
-                qFiles = qFiles.Where(o => o.statusID == statusSelected.statusID);
-            if (txtFileName.Text != String.Empty)
-            {
-                string fileName = txtFileName.Text;
-                qFiles = qFiles.Where(o => o.name_source.Contains(fileName));
-            }
+            IQueryable<tbScanFiles> qFiles = VcFileSearch.filterScanFiles(db, dpFileStartDate.SelectedDate, dpFileEndDate.SelectedDate,
+                cbFileStatus.SelectedValue as tbScanStatus, txtFileName.Text);
 
             IQueryable<tbScanResumes> qResumes = qFiles.SelectMany(o => o.tbScanResumes);
             tbScanProfiles profileSelected = cbFileProfile.SelectedValue as tbScanProfiles;

@@ -484,6 +484,18 @@ namespace PresetGUI.View
             // This line, and the one in Unloaded, toggles background reloads without stopping the
             // worker.
             this.doRefresh = true;
+            // Change tracking is wired after loading, as in VcCurvesModify, so that filling the
+            // form is not counted as a user edit.
+            this.cbNewStatus.SelectionChanged += fieldChanged;
+            this.dpPrintDate.SelectedDateChanged += fieldChanged;
+            this.cbPublication.SelectionChanged += fieldChanged;
+            this.cbEdition.SelectionChanged += fieldChanged;
+            this.iudSubproduct.ValueChanged += fieldChanged;
+            this.cbLine.SelectionChanged += fieldChanged;
+            this.cbFolder.SelectionChanged += fieldChanged;
+            this.cbPrintMode.SelectionChanged += fieldChanged;
+            this.cbFormat.SelectionChanged += fieldChanged;
+            this.cbProfile.SelectionChanged += fieldChanged;
         }
 
         private void ViewControl_Unloaded(object sender, RoutedEventArgs e)

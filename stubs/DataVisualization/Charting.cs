@@ -1,11 +1,14 @@
 // Stand-in for the WPF Toolkit's charting (System.Windows.Controls.DataVisualization.Toolkit.dll),
 // which the package registry does not serve. A chart is a renderer and is not rebuilt: these
-// controls hold their title, axes, series and data, and draw nothing.
+// controls hold their title, axes, series and data, and draw nothing. The chart lays its series
+// over its whole area and takes mouse clicks there, so that code mapping a click on a series to
+// axis values gets the series' size.
 // Only the members that PresetGUI uses are here.
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows.Data;
 using System.Windows.Markup;
+using System.Windows.Media;
 
 namespace System.Windows.Controls.DataVisualization.Charting
 {
@@ -61,7 +64,17 @@ namespace System.Windows.Controls.DataVisualization.Charting
             DependencyProperty.Register("Title", typeof(object), typeof(Chart));
 
         private readonly Collection<Axis> axes = new Collection<Axis>();
-        private readonly Collection<Series> series = new Collection<Series>();
+        private readonly ObservableCollection<Series> series = new ObservableCollection<Series>();
+
+        public Chart()
+        {
+            series.CollectionChanged += (sender, e) =>
+            {
+                if (e.OldItems != null) foreach (Series old in e.OldItems) RemoveVisualChild(old);
+                if (e.NewItems != null) foreach (Series added in e.NewItems) AddVisualChild(added);
+                InvalidateMeasure();
+            };
+        }
 
         public object Title
         {
@@ -77,6 +90,33 @@ namespace System.Windows.Controls.DataVisualization.Charting
         public Collection<Series> Series
         {
             get { return series; }
+        }
+
+        protected override int VisualChildrenCount
+        {
+            get { return series.Count; }
+        }
+
+        protected override Visual GetVisualChild(int index)
+        {
+            return series[index];
+        }
+
+        protected override Size MeasureOverride(Size constraint)
+        {
+            foreach (Series item in series) item.Measure(constraint);
+            return new Size();
+        }
+
+        protected override Size ArrangeOverride(Size arrangeBounds)
+        {
+            foreach (Series item in series) item.Arrange(new Rect(arrangeBounds));
+            return arrangeBounds;
+        }
+
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            drawingContext.DrawRectangle(Brushes.Transparent, null, new Rect(RenderSize));
         }
     }
 }

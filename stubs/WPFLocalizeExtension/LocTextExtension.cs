@@ -1,7 +1,10 @@
 // Stand-in for WPFLocalizeExtension's LocTextExtension: looks Key up in the resources
-// "<Assembly>.Resources.<Dict>" of the assembly named Assembly, for LocalizeDictionary's culture.
+// "<Assembly>.Resources.<Dict>" of the assembly named Assembly, for LocalizeDictionary's culture,
+// falling back through the parent cultures to the neutral resources as a ResourceManager does.
 // Only the members that PresetGUI calls are here.
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Resources;
 using WPFLocalizeExtension.Engine;
 
@@ -9,7 +12,7 @@ namespace WPFLocalizeExtension.Extensions
 {
     public class LocTextExtension
     {
-        private static readonly Dictionary<string, ResourceManager> managers = new Dictionary<string, ResourceManager>();
+        private static readonly Dictionary<string, ResourceSet> sets = new Dictionary<string, ResourceSet>();
 
         public string Dict { get; set; }
 
@@ -26,23 +29,49 @@ namespace WPFLocalizeExtension.Extensions
             try
             {
                 string baseName = Assembly + ".Resources." + Dict;
-                ResourceManager manager;
-                lock (managers)
+                for (CultureInfo culture = LocalizeDictionary.Instance.Culture; ; culture = culture.Parent)
                 {
-                    if (!managers.TryGetValue(baseName, out manager))
+                    string value = GetSet(baseName, culture)?.GetString(Key);
+                    if (value != null)
                     {
-                        manager = new ResourceManager(baseName, System.Reflection.Assembly.Load(Assembly));
-                        managers.Add(baseName, manager);
+                        resolvedValue = value;
+                        return true;
                     }
+                    if (culture.Equals(CultureInfo.InvariantCulture)) return false;
                 }
-                string value = manager.GetString(Key, LocalizeDictionary.Instance.Culture);
-                if (value == null) return false;
-                resolvedValue = value;
-                return true;
             }
             catch (System.Exception)
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// The neutral resources are in the assembly itself, those of a culture in its satellite
+        /// assembly; a culture with none gives null.
+        /// </summary>
+        private ResourceSet GetSet(string baseName, CultureInfo culture)
+        {
+            bool neutral = culture.Equals(CultureInfo.InvariantCulture);
+            string name = baseName + (neutral ? "" : "." + culture.Name) + ".resources";
+            lock (sets)
+            {
+                ResourceSet set;
+                if (!sets.TryGetValue(name, out set))
+                {
+                    System.Reflection.Assembly main = System.Reflection.Assembly.Load(Assembly);
+                    Stream stream = null;
+                    try
+                    {
+                        stream = (neutral ? main : main.GetSatelliteAssembly(culture)).GetManifestResourceStream(name);
+                    }
+                    catch (FileNotFoundException)
+                    {
+                    }
+                    set = stream == null ? null : new ResourceSet(stream);
+                    sets.Add(name, set);
+                }
+                return set;
             }
         }
     }

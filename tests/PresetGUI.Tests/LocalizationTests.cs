@@ -31,6 +31,5 @@ namespace PresetGUI.Tests
             }
             Assert.Equal("Connected", Utils.getLoc("txtMn_Connected"));
         }
-
     }
 }
