@@ -20,10 +20,11 @@ namespace PresetGUI.Controls
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Works on the shared data context (App.db), as base(false) does.
+        /// Works on a data context of its own, as base(true) does: the editors of a job, of a file
+        /// and of the user's preferences (VcJobsModify checks its job against App.db's rows).
         /// </summary>
         public ViewControl()
-            : this(false)
+            : this(true)
         {
         }
 

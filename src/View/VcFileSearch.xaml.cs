@@ -292,6 +292,9 @@ namespace PresetGUI.View
         /// </summary>
         internal static IQueryable<tbScanFiles> filterScanFiles(Preset3TDBDataContext db, DateTime? startDate, DateTime? endDate, tbScanStatus status, string fileName)
         {
+            // The rows are read again, so that a refresh shows the statuses the server has set
+            // since.
+            db.Refresh(System.Data.Linq.RefreshMode.OverwriteCurrentValues, db.tbScanFiles);
             IQueryable<tbScanFiles> qFiles = db.tbScanFiles;
             if (startDate.HasValue)
             {

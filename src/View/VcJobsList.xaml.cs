@@ -136,6 +136,10 @@ namespace PresetGUI.View
         /// </summary>
         private void searchJobs()
         {
+            // The rows are read again, so that a refresh shows what other pages and the server
+            // have saved since.
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbJobs);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbJobPages);
             IQueryable<tbJobs> qJobs = db.tbJobs;
             if (dpJobStartDate.SelectedDate.HasValue)
             {

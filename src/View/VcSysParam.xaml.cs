@@ -375,9 +375,9 @@ namespace PresetGUI.View
         }
 
         /// <summary>
-        /// The selected entity is marked for deletion. The contents of every later row are then
-        /// moved up one place, so the orderPart numbers in the grid stay consecutive, and the last
-        /// row object is dropped from the grid.
+        /// The contents of every row after the selected one are moved up one place, so the
+        /// orderPart numbers stay consecutive, and the last row object, which then holds the
+        /// removed part, is marked for deletion and dropped from the grid.
         /// </summary>
         private void btnParserRemove_Click(object sender, RoutedEventArgs e)
         {
@@ -387,11 +387,11 @@ namespace PresetGUI.View
                 // Locked parts can never be removed. Their Remove button is also disabled.
                 if (selectedPart.locked <= 0)
                 {
-                    db.tbScanParser.DeleteOnSubmit(selectedPart);
                     ObservableCollection<tbScanParser> parts = dgParser.ItemsSource as ObservableCollection<tbScanParser>;
                     for (int i = dgParser.SelectedIndex + 1; i < parts.Count; i++)
                         interchangeParserParts(parts[i], parts[i - 1]);
 
+                    db.tbScanParser.DeleteOnSubmit(parts[parts.Count - 1]);
                     parts.Remove(parts[parts.Count - 1]);
 
                     fieldChanged();

@@ -168,6 +168,7 @@ namespace PresetGUI.View
         {
             // Stopping here only flags the loop. The worker stops after its current sleep.
             bgPages.CancelAsync();
+            base.doActionsOnExit();
         }
 
         /// <summary>
@@ -1240,13 +1241,14 @@ namespace PresetGUI.View
             if (this.dgFile.ItemsSource != this.pageList)
             {
                 App.db.Refresh(RefreshMode.OverwriteCurrentValues, App.db.tbJobPages);
-                // The percentages exclude rejected pages (status 2) and count status 3 as scanned.
+                // The percentages of the job's pages exclude rejected pages (status 2) and count
+                // status 3 as scanned.
                 // Integer division truncates: 7 of 9 shows 77 % scanned and 23 % missing.
-                int allRecords = App.db.tbJobPages.Where(o => o.pageStatusID != 2).Count();
+                int allRecords = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID != 2).Count();
                 if (allRecords > 0)
                 {
                     // Calculate percent
-                    int numRecords = App.db.tbJobPages.Where(o => o.pageStatusID == 3).Count();
+                    int numRecords = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID == 3).Count();
                     this.pbScanned.Value = (numRecords * 100 / allRecords);
                     this.lblScannedPercent.Content = numRecords + "/" + allRecords + " (" + this.pbScanned.Value + "%)";
                     this.pbMissing.Value = (100-this.pbScanned.Value);
