@@ -565,14 +565,15 @@ namespace PresetGUI.View
             {
                 // The form's DataContext is bound one way to the single scan-parameters row. The
                 // text boxes inside bind two way to its fields, so edits land on the entity.
+                tbScanParams scanParams = db.tbScanParams.First();
                 Binding srcBinding = new Binding();
-                srcBinding.Source = db.tbScanParams.First();
+                srcBinding.Source = scanParams;
                 srcBinding.Mode = BindingMode.OneWay;
                 srcBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 ScannerForm.SetBinding(Grid.DataContextProperty, srcBinding);
                 // The fields have no change handlers of their own: an edit that reaches the row
                 // marks the screen changed, so Save is enabled for it.
-                db.tbScanParams.First().PropertyChanged += (s, e) => fieldChanged();
+                scanParams.PropertyChanged += (s, e) => fieldChanged();
             }
         }
         
@@ -803,15 +804,17 @@ namespace PresetGUI.View
             {
                 // The first characters that Utils.getSectionAlias and getFormerAlias understand:
                 // '0' or '1' numbers from that digit, a letter names by letters from it.
-                cbFirstSection.ItemsSource = new List<string>() { "0", "1", "A" };
-                cbFirstFormer.ItemsSource = new List<string>() { "0", "1", "A" };
+                List<string> firstChoices = new List<string>() { "0", "1", "A" };
+                cbFirstSection.ItemsSource = firstChoices;
+                cbFirstFormer.ItemsSource = firstChoices;
 
+                tbMiscParams miscParams = db.tbMiscParams.First();
                 Binding srcBinding = new Binding();
-                srcBinding.Source = db.tbMiscParams.First();
+                srcBinding.Source = miscParams;
                 srcBinding.Mode = BindingMode.OneWay;
                 srcBinding.UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged;
                 MiscForm.SetBinding(Grid.DataContextProperty, srcBinding);
-                db.tbMiscParams.First().PropertyChanged += (s, e) => fieldChanged();
+                miscParams.PropertyChanged += (s, e) => fieldChanged();
 
                 List<ColorRow> rows = new List<ColorRow>();
                 foreach (tbColors color in db.tbColors)
