@@ -20,8 +20,9 @@ namespace PresetGUI.Controls
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Works on a data context of its own, as base(true) does: the editors of a job, of a file
-        /// and of the user's preferences (VcJobsModify checks its job against App.db's rows).
+        /// Works on a data context of its own, as base(true) does: the editors of a job and of a file
+        /// (VcJobsModify checks its job against App.db's rows). The preferences page also starts
+        /// so, but reads and saves App.loggedUser through App.db.
         /// </summary>
         public ViewControl()
             : this(true)
@@ -83,8 +84,8 @@ namespace PresetGUI.Controls
         }
 
         /// <summary>
-        /// True once the user has changed something that is not saved yet. Only a successful save
-        /// (saveChanges) clears it.
+        /// True once the user has changed something that is not saved yet. A successful save
+        /// (saveChanges) clears it, and a page may clear it itself, as VcJobsModify does.
         /// </summary>
         public bool isChanged { get; set; }
 

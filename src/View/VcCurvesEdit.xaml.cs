@@ -10,6 +10,7 @@ namespace PresetGUI.View
         private tbInkZone inkZone;
         private tbCurveProfile profile;
         private List<tbCurveCurrent> listNewValues;
+        private List<tbCurveCurrent> listRemovedValues;
         
         public VcCurvesEdit(PresetGUI.Controls.PopUpLayer parent, int curveProfID, int towerID, int sideID, int colorID, int inkZoneID)
             : base(false) {
@@ -17,6 +18,7 @@ namespace PresetGUI.View
             this.inkZone = null;
             this.profile = null;
             this.listNewValues = new List<tbCurveCurrent>();
+            this.listRemovedValues = new List<tbCurveCurrent>();
             this.InitializeComponent();
             var curveProfs = (from p in db.tbCurveProfile
                          where p.curveProfID == curveProfID
@@ -152,6 +154,8 @@ namespace PresetGUI.View
 
                             if (this.listNewValues.Contains(item))
                                 this.listNewValues.Remove(item);
+                            else
+                                this.listRemovedValues.Add(item);
 
                             this.profile.tbCurveCurrent.Remove(item);
                         }
@@ -253,6 +257,8 @@ namespace PresetGUI.View
 
                         if (this.listNewValues.Contains(curv))
                             this.listNewValues.Remove(curv);
+                        else
+                            this.listRemovedValues.Add(curv);
                     }
                 }
                 
@@ -354,6 +360,30 @@ namespace PresetGUI.View
 
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Drops what the dialog queued on the shared context: its new points leave it, the points
+        /// it removed are tied to the zone and the profile again, and the zone's points read their
+        /// stored values back.
+        /// </summary>
+        public override void cancelChanges()
+        {
+            foreach (tbCurveCurrent item in this.listNewValues)
+            {
+                this.db.tbCurveCurrent.DeleteOnSubmit(item);
+                this.inkZone.tbCurveCurrent.Remove(item);
+                this.profile.tbCurveCurrent.Remove(item);
+            }
+            foreach (tbCurveCurrent item in this.listRemovedValues)
+            {
+                item.tbInkZone = this.inkZone;
+                item.tbCurveProfile = this.profile;
+                this.db.tbCurveCurrent.InsertOnSubmit(item);
+            }
+            this.db.Refresh(System.Data.Linq.RefreshMode.OverwriteCurrentValues, this.inkZone.tbCurveCurrent.Where(i => i.tbCurveProfile == this.profile).ToList());
+            this.listNewValues.Clear();
+            this.listRemovedValues.Clear();
         }
 
         private bool checkCurveDataGrid(Microsoft.Windows.Controls.DataGrid curve)

@@ -25,6 +25,7 @@ namespace PresetGUI.View {
 
         private tbCurveProfile profile;
         private List<tbCurveCommon> listNewValues;
+        private List<tbCurveCommon> listRemovedValues;
         private Dictionary<int, CurrentCurve> resultCurves;
 
         private IQueryable<tbInkZone> searchRes;
@@ -35,6 +36,7 @@ namespace PresetGUI.View {
             profile = null;
 
             listNewValues = new List<tbCurveCommon>();
+            listRemovedValues = new List<tbCurveCommon>();
             resultCurves = new Dictionary<int, CurrentCurve>();
 
             searchRes = null;
@@ -196,10 +198,33 @@ namespace PresetGUI.View {
             refreshCommonCurves();
             App.refreshAllDataContext(RefreshMode.KeepChanges);
             
-            // The pending-insert list is cleared only after a successful submit. Until then it
-            // records which rows were added in this session.
+            // The pending lists are cleared only after a successful submit. Until then they
+            // record which rows were added and removed in this session.
             listNewValues.Clear();
+            listRemovedValues.Clear();
             return true;            
+        }
+
+        /// <summary>
+        /// Drops the profile's unsaved changes on the shared context: its new points leave it, the
+        /// points it removed are tied to the profile again, and the stored values are read back.
+        /// A new profile is not in the table and has nothing queued.
+        /// </summary>
+        public override void cancelChanges() {
+            foreach (tbCurveCommon item in listNewValues) {
+                db.tbCurveCommon.DeleteOnSubmit(item);
+                profile.tbCurveCommon.Remove(item);
+            }
+            foreach (tbCurveCommon item in listRemovedValues) {
+                item.tbCurveProfile = profile;
+                db.tbCurveCommon.InsertOnSubmit(item);
+            }
+            if (db.tbCurveProfile.Contains(profile)) {
+                db.Refresh(RefreshMode.OverwriteCurrentValues, profile);
+                db.Refresh(RefreshMode.OverwriteCurrentValues, profile.tbCurveCommon.ToList());
+            }
+            listNewValues.Clear();
+            listRemovedValues.Clear();
         }
 
         private void BindDataToEditForm() {
@@ -292,6 +317,8 @@ namespace PresetGUI.View {
                         // list so the save step does not treat it as new.
                         if (listNewValues.Contains(item))
                             listNewValues.Remove(item);
+                        else
+                            listRemovedValues.Add(item);
                     }
                 }
                 break;
@@ -484,6 +511,8 @@ namespace PresetGUI.View {
 
                         if (listNewValues.Contains(curveCommon))
                             listNewValues.Remove(curveCommon);
+                        else
+                            listRemovedValues.Add(curveCommon);
                     }
                 }
 

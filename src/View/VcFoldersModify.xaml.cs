@@ -177,8 +177,10 @@ namespace PresetGUI.View
 
         public override void cancelChanges()
         {
-            // Only a folder that already has a database ID can be refreshed from the store.
+            // Only a folder that already has a database ID can be refreshed from the store; a new
+            // one is untied from its line, so that no later save inserts it.
             if (folder.folderID > 0) db.Refresh(RefreshMode.OverwriteCurrentValues, folder);
+            else folder.tbLines = null;
             // Also reloads the whole folder table, undoing any position given to another folder
             // during a swap that was never submitted.
             db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbFolders);

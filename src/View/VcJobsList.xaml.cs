@@ -136,10 +136,9 @@ namespace PresetGUI.View
         /// </summary>
         private void searchJobs()
         {
-            // The rows are read again, so that a refresh shows what other pages and the server
-            // have saved since.
+            // The job rows are read again, so that a refresh shows the values that other pages and
+            // the server have saved since; pages are counted by each row with a query.
             db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbJobs);
-            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbJobPages);
             IQueryable<tbJobs> qJobs = db.tbJobs;
             if (dpJobStartDate.SelectedDate.HasValue)
             {
@@ -547,11 +546,11 @@ namespace PresetGUI.View
                     // Pages with status 2 are left out of the denominator. Completion is completed
                     // (status 3) over the rest, floored by integer division: 2 of 3 counted pages
                     // gives 66. No counted pages returns 0, which avoids a divide by zero.
-                    int pages = job.tbJobPages.Where(o => o.pageStatusID != 2).Count(); //inactive(2)
+                    int pages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID != 2).Count(); //inactive(2)
                     if (pages > 0)
                     {
                         // Closed (3)
-                        int completedPages = job.tbJobPages.Where(o => o.pageStatusID == 3).Count();
+                        int completedPages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID == 3).Count();
                         return completedPages * 100 / pages;
                     }
                     return 0;
@@ -561,11 +560,11 @@ namespace PresetGUI.View
             {
                 get
                 {
-                    int pages = job.tbJobPages.Where(o => o.pageStatusID != 2).Count(); // inactive(2)
+                    int pages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID != 2).Count(); // inactive(2)
                     if (pages > 0)
                     {
                         // Closed (3)
-                        int completedPages = job.tbJobPages.Where(o => o.pageStatusID == 3).Count();
+                        int completedPages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID == 3).Count();
                         // This is the same calculation as completion, repeated so the grid column
                         // can show the count and the percentage together. For example, 5 closed
                         // out of 8 counted pages gives "5/8 (62%)". If the rule in completion
@@ -657,7 +656,7 @@ namespace PresetGUI.View
                 {
                     // Returns the job of the first linked page whose job has status 3. Later
                     // matches are ignored.
-                    foreach (tbJobPages jobpage in scanResume.tbJobPages)
+                    foreach (tbJobPages jobpage in App.db.tbJobPages.Where(o => o.fileID == scanResume.fileID && o.scanProfileID == scanResume.profileID))
                     {
                         if (jobpage.tbJobs.statusID == 3) // jobstatus: active
                         {	

@@ -24,7 +24,7 @@ namespace PresetGUI.View
         #endregion
 
         public VcJobsReports(int jobID)
-            : base(false)
+            : base(true)
         {
             InitializeComponent();
 

@@ -141,7 +141,6 @@ namespace PresetGUI.View
                     tbEdition ed = item as tbEdition;
                     if (ed != null)
                     {
-                        ed.pubCode = pub.pubCode;
                         ed.tbPublications = pub;
                     }
                 }

@@ -125,9 +125,10 @@ namespace PresetGUI.View
         public override void cancelChanges()
         {
             // OverwriteCurrentValues drops the edits the bindings already wrote into the tracked
-            // entity. A new profile is not in the table, so there is nothing to reload and it is
-            // just left behind.
+            // entity. A new profile is not in the table: it is untied from the rows its combos
+            // tied it to, so that no later save on this context inserts it.
             if (db.tbScanProfiles.Contains(profile)) db.Refresh(System.Data.Linq.RefreshMode.OverwriteCurrentValues, profile);
+            else { profile.tbScanPolarity = null; profile.tbScanRotation = null; profile.tbLines = null; }
         }
 
         protected override void checkValidation(bool hasErrors)

@@ -188,9 +188,12 @@ namespace PresetGUI.View
         public override void cancelChanges()
         {
             // A tower that was never saved has no database row to refresh, so only saved towers
-            // are reloaded. The whole tower table is reloaded either way.
+            // are reloaded; a new one is untied from its line, so that no later save inserts it.
+            // The whole tower table is reloaded either way.
             if (tower.towerID > 0)
                 db.Refresh(RefreshMode.OverwriteCurrentValues, tower);
+            else
+                tower.tbLines = null;
             db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbTowers);
         }
         #endregion

@@ -126,6 +126,8 @@ namespace PresetGUI.View
         {
             if (user.userID > 0)
                 db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbUsers);
+            else
+                user.tbGroups = null; // a new user is untied from its group, so that no later save inserts it
             db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbGroups);
         }
 

@@ -1262,7 +1262,7 @@ namespace PresetGUI.View
                     this.lblMissingPercent.Content = "0/0 (100%)";
                 }
                 // Rejected
-                this.txbRejected.Text = this.jobEdit.tbJobPages.Where(o => o.pageStatusID == 2).Count().ToString();
+                this.txbRejected.Text = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID == 2).Count().ToString();
                 // The selected row is remembered before the source is reset and reselected by
                 // jobID, colorID and pageNum. This is needed because every refresh builds new
                 // PageRow objects.

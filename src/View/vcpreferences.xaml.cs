@@ -56,7 +56,7 @@ namespace PresetGUI.View
                     App.db.SubmitChanges();
                     App.refreshAllDataContext(System.Data.Linq.RefreshMode.KeepChanges);
 
-                    if (cbLanguage.SelectedItem.ToString() != App.currentLang)
+                    if (cbLanguage.SelectedValue != null && cbLanguage.SelectedValue.ToString() != App.currentLang)
                     {
                         App.currentLang = cbLanguage.SelectedValue.ToString();
                         PresetGUI.Properties.Settings.Default.LastLanguage = App.currentLang;
