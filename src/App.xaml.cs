@@ -33,11 +33,20 @@ namespace PresetGUI {
         /// <summary>
         /// First-chance events fire for every thrown exception, including ones caught later.
         /// Methods whose metadata token is in the list are skipped, and exceptions with no
-        /// TargetSite are always logged.
+        /// TargetSite are always logged. An exception thrown while the log is written is not, so
+        /// a log that cannot be read or written does not call this handler again without end.
         /// </summary>
+        [ThreadStatic] static bool logging;
         private void OnFirstChanceException(Object sender, System.Runtime.ExceptionServices.FirstChanceExceptionEventArgs e) {
-            if (e.Exception.TargetSite == null || !notLogExceptionTokens.Contains(e.Exception.TargetSite.MetadataToken))
-                error.SaveExeptionToLog(e.Exception);
+            if (logging) return;
+            logging = true;
+            try {
+                if (e.Exception.TargetSite == null || !notLogExceptionTokens.Contains(e.Exception.TargetSite.MetadataToken))
+                    error.SaveExeptionToLog(e.Exception);
+            }
+            finally {
+                logging = false;
+            }
         }
 
 

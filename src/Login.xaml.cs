@@ -64,6 +64,11 @@ namespace PresetGUI
                         txtPwd.Password = String.Empty;
                     }
                 }
+                catch (System.Data.SqlClient.SqlException)
+                {
+                    // The database could not be read; the user name and password were not checked.
+                    MessageBox.Show(Utils.getLoc("txtMn_ErrorOperation"));
+                }
                 catch (Exception)
                 {
                     MessageBox.Show(Utils.getLoc("txtLg_ErrorUser"));

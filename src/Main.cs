@@ -75,8 +75,14 @@ namespace PresetGUI
             // names are not resolved.
             IPEndPoint recipient = new IPEndPoint(IPAddress.Parse(strIp), port);
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket.SendTo(buffer, buffer.Length, SocketFlags.None, recipient);
-            socket.Close();
+            try
+            {
+                socket.SendTo(buffer, buffer.Length, SocketFlags.None, recipient);
+            }
+            finally
+            {
+                socket.Close();
+            }
         }
 
         public static void sendMsg001()

@@ -228,6 +228,8 @@ namespace PresetGUI
 			{
 				switchSession = true;
 				this.Close();
+				// A close cancelled at the unsaved-changes prompt must not make a later exit a switch.
+				switchSession = false;
 			}
 		}
 
@@ -712,6 +714,9 @@ namespace PresetGUI
 			}
 
 			tcWorkspace.SelectedItem = selected;
+			// Selecting the tab that is already selected raises no SelectionChanged.
+			page = getPageFromTab(selected);
+			if (page != null) this.canSave = page.isChanged;
 			this.checkCanSaveAll();
 		}
 

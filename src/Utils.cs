@@ -104,7 +104,7 @@ namespace PresetGUI
                 if (t != null)
                 {
                     int p = -1;
-                    Int32.TryParse(t.ToString(), out p);
+                    Int32.TryParse(t.layout_order.ToString(), out p);
                     if (p >= 0 && !layoutPositions.Contains(p))
                     {
                         layoutPositions.Add(p);
@@ -117,7 +117,7 @@ namespace PresetGUI
                 if (f != null)
                 {
                     int p = -1;
-                    Int32.TryParse(f.ToString(), out p);
+                    Int32.TryParse(f.layout_order.ToString(), out p);
                     if (p >= 0 && !layoutPositions.Contains(p))
                     {
                         layoutPositions.Add(p);

@@ -57,8 +57,7 @@ namespace PresetGUI.Controls
             // The exception element is not closed here, so an inner exception nests inside its
             // outer one. The caller's WriteEndElement and Close end whatever is still open.
             xmlWriter.WriteStartElement(XML_EXCEPTION);
-            // hh is the 12-hour clock and no AM/PM is written, so 14:05:00 is logged as 02:05:00.
-            xmlWriter.WriteElementString(XML_EXCEPTION_TIME, System.DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+            xmlWriter.WriteElementString(XML_EXCEPTION_TIME, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             xmlWriter.WriteElementString(XML_EXCEPTION_DESCRIPTION, e.Message);
             if (e.TargetSite != null)
                 xmlWriter.WriteElementString(XML_EXCEPTION_METHOD, e.TargetSite.ToString());
@@ -80,13 +79,15 @@ namespace PresetGUI.Controls
         {
 
             // Any failure is swallowed, so logging never throws to the caller.
+            XmlTextReader xmlDoc = null;
+            XmlTextWriter xmlWriter = null;
             try
             {            
 
                 string errorlog = null;
 
                 // Read the xml content of the log file
-                XmlTextReader xmlDoc = new XmlTextReader(m_logFileName);
+                xmlDoc = new XmlTextReader(m_logFileName);
                 // The DTD is ignored and the resolver is null, so errorlog.dtd need not exist to
                 // read the file.
                 xmlDoc.DtdProcessing = DtdProcessing.Ignore;
@@ -101,7 +102,7 @@ namespace PresetGUI.Controls
                 xmlDoc.Close();
 
                 // Create the new log file and modify its content
-                XmlTextWriter xmlWriter = new XmlTextWriter(m_logFileName, Encoding.UTF8);
+                xmlWriter = new XmlTextWriter(m_logFileName, Encoding.UTF8);
                 xmlWriter.Formatting = Formatting.Indented;
                 xmlWriter.WriteStartDocument();
                 xmlWriter.WriteDocType(XML_ERRORLOG, null, XML_ERRORLOG_DTD, null);
@@ -115,6 +116,12 @@ namespace PresetGUI.Controls
 
             }
             catch { }
+            finally
+            {
+                // A failure part way leaves neither file handle open.
+                if (xmlDoc != null) xmlDoc.Close();
+                if (xmlWriter != null) xmlWriter.Close();
+            }
         }
 
 

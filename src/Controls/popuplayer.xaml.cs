@@ -34,6 +34,7 @@ namespace PresetGUI.Controls
         {
             this.parent = parent;
             this.completeAction = completed;
+            this.completeAction2 = null;
             this.content.Content = objectToShow;
             this.Visibility = Visibility.Visible;
         }
@@ -42,6 +43,7 @@ namespace PresetGUI.Controls
         {
             this.parent = parent;
             this.completeAction2 = completed;
+            this.completeAction = null;
             this.content.Content = objectToShow;
             this.Visibility = Visibility.Visible;
         }
@@ -53,8 +55,7 @@ namespace PresetGUI.Controls
             this.Visibility = Visibility.Collapsed;
             this.content.Content = null;
 
-            // When both callbacks are set, the one without a value is called first and the other
-            // is skipped.
+            // Only the callback given to the last ShowDialog is set.
             if (completeAction != null)
             {
                 completeAction(result);
@@ -70,8 +71,7 @@ namespace PresetGUI.Controls
             this.Visibility = Visibility.Collapsed;
             this.content.Content = null;
 
-            // When both callbacks are set, the one taking a value is called first; if only the
-            // other is set, the value is dropped.
+            // Only the callback given to the last ShowDialog is set; one without a value drops it.
             if (completeAction2 != null)
             {
                 completeAction2(result, param);

@@ -192,6 +192,10 @@ namespace PresetGUI.View
             timerUpdateTime.Interval = 35 * 1000;
             timerUpdateTime.Tick += new EventHandler(timerUpdateTime_Tick);
             timerUpdateTime.Enabled = true;
+            // The timers run only while the dialog is shown, so a closed dialog neither queries
+            // nor is kept alive by them.
+            Loaded += (s, e) => { timerFileRefresh.Start(); timerUpdateTime.Start(); };
+            Unloaded += (s, e) => { timerFileRefresh.Stop(); timerUpdateTime.Stop(); };
 
             refreshFiles();
 

@@ -181,9 +181,10 @@ namespace PresetGUI.View
             // one is untied from its line, so that no later save inserts it.
             if (folder.folderID > 0) db.Refresh(RefreshMode.OverwriteCurrentValues, folder);
             else folder.tbLines = null;
-            // Also reloads the whole folder table, undoing any position given to another folder
-            // during a swap that was never submitted.
+            // Also reloads the whole folder and tower tables, undoing any position given to another
+            // folder or tower during a swap that was never submitted.
             db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbFolders);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbTowers);
         }
 
 	    private void BindDataToEditForm()

@@ -129,6 +129,17 @@ namespace PresetGUI.View
 
         public override void cancelChanges()
         {
+            // A save that failed at submit leaves the group's permission rows, and a new group,
+            // queued on the shared context; they are taken back so that no later save writes them.
+            ChangeSet changes = db.GetChangeSet();
+            foreach (tbGroupsPermissions perm in changes.Inserts.OfType<tbGroupsPermissions>().Where(p => p.tbGroups == groupsel))
+            {
+                groupsel.tbGroupsPermissions.Remove(perm);
+                db.tbGroupsPermissions.DeleteOnSubmit(perm);
+            }
+            foreach (tbGroupsPermissions perm in changes.Deletes.OfType<tbGroupsPermissions>().Where(p => p.tbGroups == groupsel))
+                db.tbGroupsPermissions.InsertOnSubmit(perm);
+            if (changes.Inserts.Contains(groupsel)) db.tbGroups.DeleteOnSubmit(groupsel);
             // A new group has no row to reload. An existing one is overwritten from the database,
             // which discards the bound edits.
             if (groupsel.groupID > 0)

@@ -136,11 +136,24 @@ namespace PresetGUI.View
                     }
                 }
 
-                db.SubmitChanges();
-                // Other open screens share cached entities; refreshing them stops them showing the
-                // deleted groups.
-                App.refreshAllDataContext(System.Data.Linq.RefreshMode.KeepChanges);
-                BindDataToEditForm();
+                try
+                {
+                    db.SubmitChanges();
+                    // Other open screens share cached entities; refreshing them stops them showing the
+                    // deleted groups.
+                    App.refreshAllDataContext(System.Data.Linq.RefreshMode.KeepChanges);
+                    BindDataToEditForm();
+                }
+                catch (Exception)
+                {
+                    // Nothing was deleted: the queued deletes are taken back and the members' group
+                    // read again, so that no later save on this context writes them.
+                    System.Data.Linq.ChangeSet changes = db.GetChangeSet();
+                    foreach (object deleted in changes.Deletes.Where(o => o is tbGroups || o is tbGroupsPermissions))
+                        db.GetTable(deleted.GetType()).InsertOnSubmit(deleted);
+                    db.Refresh(System.Data.Linq.RefreshMode.OverwriteCurrentValues, changes.Updates.OfType<tbUsers>());
+                    MessageBox.Show(Utils.getLoc("txtMn_ErrorOperation"), Utils.getLoc("txtPop_Confirmation"), MessageBoxButton.OK);
+                }
             }
         }
 

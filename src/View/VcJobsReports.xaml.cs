@@ -31,8 +31,7 @@ namespace PresetGUI.View
             Icon = new Image { Source = new BitmapImage(new Uri("/PresetGUI;component/Resources/Images/icons/report.png", UriKind.Relative)) };
             section = App.Sections.JobReport;
 
-            // When no job has this ID, jobEdit stays null and the report build that follows
-            // dereferences it.
+            // When no job has this ID, jobEdit stays null and no report is built.
             var q = db.tbJobs.Where(e => e.jobID == jobID);
             if (q.Count() > 0)
             {
@@ -49,6 +48,7 @@ namespace PresetGUI.View
 
         private void refreshReport()
         {
+            if (jobEdit == null) return;
             PrepareReport();
 
             // Binding
@@ -310,7 +310,8 @@ namespace PresetGUI.View
         /// </summary>
         private void PrepareReport()
         {
-            // Binding
+            // Binding: the previous refresh's sources are released with their container.
+            if (mform_components != null) mform_components.Dispose();
             mform_components = new System.ComponentModel.Container();
             ReportDataSource reportDataSource1 = new Microsoft.Reporting.WinForms.ReportDataSource();
             this.BindingHeaderFooter = new System.Windows.Forms.BindingSource(this.mform_components);

@@ -77,9 +77,9 @@ namespace PresetGUI.View
             {
                 if (newelement)
                 {
-                    // Like without wildcards compares the code as given; any match means the code
-                    // already exists.
-                    int cant = (from pe in db.tbPublications where SqlMethods.Like(pe.pubCode, pub.pubCode) select pe).Count();
+                    // The code is compared as given, so that _ or % in it match only themselves; any
+                    // match means the code already exists.
+                    int cant = (from pe in db.tbPublications where pe.pubCode == pub.pubCode select pe).Count();
                     if (cant > 0)
                     {
                         MessageBox.Show(Utils.getLoc("txtSp_DuplicateCode"));

@@ -243,9 +243,9 @@ namespace PresetGUI.View
                         break;
                     case App.ParserType.Type_Color: break;
                     case App.ParserType.Type_Padding:
-                        // A padding format must be an integer, because it is the number of
-                        // characters skipped.
-                        if (!int.TryParse(p.format, out j))
+                        // A padding format must be a whole number of at least 0, because it is the
+                        // number of characters skipped.
+                        if (!int.TryParse(p.format, out j) || j < 0)
                         {
                             MessageBox.Show(Utils.getLoc("txtSp_ErrorFormatString"), Utils.getLoc("txtPop_Confirmation"), MessageBoxButton.OK);
                             dgParser.SelectedItem = p;
@@ -293,7 +293,7 @@ namespace PresetGUI.View
                     }
                     // Publication, edition and colour parts take their value from stored data, so
                     // their format cell is read-only.
-                    FormatColumn.IsReadOnly = ((selectedPart.typeID == (int)App.ParserType.Type_Publication) ||
+                    FormatColumn.IsReadOnly = selectedPart != null && ((selectedPart.typeID == (int)App.ParserType.Type_Publication) ||
                                                (selectedPart.typeID == (int)App.ParserType.Type_Edition)  ||
                                                 selectedPart.typeID == (int)App.ParserType.Type_Color);
                     break;
@@ -491,7 +491,7 @@ namespace PresetGUI.View
                                 example += "K";
                             break;
                         case App.ParserType.Type_Padding:
-                            if (int.TryParse(p.format, out j))
+                            if (int.TryParse(p.format, out j) && j >= 0)
                             {
                                 StringBuilder padding = new StringBuilder();
                                 // The format holds the padding width. "4" appends "XXXX" to the
@@ -651,6 +651,9 @@ namespace PresetGUI.View
             {
                 try
                 {
+                    // The submit below also writes the other pending changes of this screen, so
+                    // they are checked and the server told, as Save does.
+                    if (!saveTabParser()) return;
                     foreach(object obj in dgTiffProf.SelectedItems) 
                     {
                         tbScanProfiles prof = obj as tbScanProfiles;
@@ -661,6 +664,7 @@ namespace PresetGUI.View
                     db.SubmitChanges();
                     App.refreshAllDataContext(RefreshMode.KeepChanges);
                     BindDataToEditForm();
+                    Msg2Srv.sendMsg001();
                 }
                 catch (Exception)
                 {
@@ -752,6 +756,8 @@ namespace PresetGUI.View
             {
                 try
                 {
+                    // As for profiles: the other pending changes are checked and the server told.
+                    if (!saveTabParser()) return;
                     foreach (object obj in dgPubs.SelectedItems)
                     {
                         tbPublications pub = obj as tbPublications;
@@ -769,6 +775,7 @@ namespace PresetGUI.View
                     db.SubmitChanges();
                     App.refreshAllDataContext(RefreshMode.KeepChanges);
                     BindDataToEditForm();
+                    Msg2Srv.sendMsg001();
                 }
                 catch (Exception)
                 {

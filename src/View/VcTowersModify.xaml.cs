@@ -189,12 +189,13 @@ namespace PresetGUI.View
         {
             // A tower that was never saved has no database row to refresh, so only saved towers
             // are reloaded; a new one is untied from its line, so that no later save inserts it.
-            // The whole tower table is reloaded either way.
+            // The whole tower and folder tables are reloaded either way, undoing a swap's move.
             if (tower.towerID > 0)
                 db.Refresh(RefreshMode.OverwriteCurrentValues, tower);
             else
                 tower.tbLines = null;
             db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbTowers);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbFolders);
         }
         #endregion
         #region Binding
@@ -286,10 +287,11 @@ namespace PresetGUI.View
 
         private void checkTowers()
         {
-            // Ink-zone records are rebuilt only when the count differs from inkZoneNum × sides ×
-            // colors. Example: 32 zones, 2 sides and 4 colors need 256 rows. A count that matches
-            // but has wrong section values is left alone.
-            if (!(tower.tbInkZone.Count == tower.inkZoneNum * (db.tbTowerSide.Count() * db.tbColors.Count())))
+            // Ink-zone records are rebuilt when the count differs from inkZoneNum × sides × colors,
+            // or when a row's section no longer fits the tower's sectionNum. Example: 32 zones, 2
+            // sides and 4 colors need 256 rows.
+            if (!(tower.tbInkZone.Count == tower.inkZoneNum * (db.tbTowerSide.Count() * db.tbColors.Count()))
+                || tower.tbInkZone.Any(o => o.section != (int)(tower.sectionNum * (o.inkZoneID - 1) / tower.inkZoneNum)))
             {
                 foreach (tbTowerSide s in db.tbTowerSide)
                 {

@@ -1050,7 +1050,7 @@ namespace PresetGUI.View
             int offset = this.jobEdit.tbJobsTowSecs.Where(o => o.sectModeID != 5).Min(o => o.sectNum);
             int lastSection = this.jobEdit.tbJobsTowSecs.Where(o => o.sectModeID != 5).Max(o => o.sectNum);
             // For example, non-blank sections 1 to 3 give offset 1, lastSection 3 and
-            // numberSection 3. The loop below still counts numSec from 0.
+            // numberSection 3. The loop below runs numSec over those sections, 1 to 3.
             int numberSection = lastSection - offset + 1;
             int firstFormer = this.jobEdit.tbJobsTowers.Min(o => o.former);
             int lastFormer = this.jobEdit.tbJobsTowers.Max(o => o.former);
@@ -1079,7 +1079,7 @@ namespace PresetGUI.View
             {
                 for (int ini = 1; ini <= plates; ini++)
                 {
-                    for (int numSec = 0; numSec < numberSection; numSec++) // pages
+                    for (int numSec = offset; numSec < offset + numberSection; numSec++) // pages
                     {
                         // Odd sections run backwards through towers and sides
                         List<tbJobsTowers> liTowersOrder = liJobTowers;
@@ -1292,14 +1292,20 @@ namespace PresetGUI.View
         private void refreshCollection()
         {
             // A separate context keeps the worker thread off the shared db. It is released once
-            // the rows have been built.
+            // the rows have been built, or their building has failed.
             Preset3TDBDataContext context = App.getNewDataContext();
             List<PageRow> pageRows = new List<PageRow>();
-            var lstPage = context.tbJobs.Where(o => o.jobID == this.jobEdit.jobID).First();
-            foreach (tbJobPages page in lstPage.tbJobPages)
-                pageRows.Add(new PageRow(page));
-            this.pageLastRefresh = DateTime.Now;
-            App.removeDataContext(context);
+            try
+            {
+                var lstPage = context.tbJobs.Where(o => o.jobID == this.jobEdit.jobID).First();
+                foreach (tbJobPages page in lstPage.tbJobPages)
+                    pageRows.Add(new PageRow(page));
+                this.pageLastRefresh = DateTime.Now;
+            }
+            finally
+            {
+                App.removeDataContext(context);
+            }
             // The list is replaced, not modified. refreshPages detects new data by comparing this
             // reference with the grid source.
             this.pageList = pageRows;

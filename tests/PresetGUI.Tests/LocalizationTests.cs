@@ -3,6 +3,10 @@ using PresetGUI;
 using WPFLocalizeExtension.Engine;
 using Xunit;
 
+// Utils.getLoc looks every key up through one shared LocTextExtension, so the test classes that
+// call it (these and SchemaTests) must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PresetGUI.Tests
 {
     public class LocalizationTests
