@@ -30,13 +30,14 @@ namespace PresetGUI {
             100679083
         };
 
+        [ThreadStatic] static bool logging;
+
         /// <summary>
         /// First-chance events fire for every thrown exception, including ones caught later.
         /// Methods whose metadata token is in the list are skipped, and exceptions with no
         /// TargetSite are always logged. An exception thrown while the log is written is not, so
         /// a log that cannot be read or written does not call this handler again without end.
         /// </summary>
-        [ThreadStatic] static bool logging;
         private void OnFirstChanceException(Object sender, System.Runtime.ExceptionServices.FirstChanceExceptionEventArgs e) {
             if (logging) return;
             logging = true;
