@@ -109,8 +109,8 @@ namespace PresetGUI
 		{
 			if (tcWorkspace.SelectedItem != null)
 			{
-				CloseableTabItem nextTab = tcWorkspace.SelectedItem as CloseableTabItem;
-				if (nextTab != null) nextTab.RaiseEvent(new RoutedEventArgs(CloseableTabItem.CloseTabEvent));
+				CloseableTabItem currentTab = tcWorkspace.SelectedItem as CloseableTabItem;
+				if (currentTab != null) currentTab.RaiseEvent(new RoutedEventArgs(CloseableTabItem.CloseTabEvent));
 			}
 		}
 
@@ -340,7 +340,7 @@ namespace PresetGUI
 		{
 			get
 			{
-				return (bool) btnSave.IsEnabled;
+				return btnSave.IsEnabled;
 			}
 			set
 			{
@@ -354,7 +354,7 @@ namespace PresetGUI
 		{
 			get
 			{
-				return (bool)btnSaveAll.IsEnabled;
+				return btnSaveAll.IsEnabled;
 			}
 		}
 
@@ -362,7 +362,7 @@ namespace PresetGUI
 		{
 			get
 			{
-				return (bool)btnReports.IsEnabled;
+				return btnReports.IsEnabled;
 			}
 			set
 			{
@@ -759,10 +759,10 @@ namespace PresetGUI
 					AdornerDecorator child = Content.Child as AdornerDecorator;
 					if (child != null)
 					{
-						ViewControl reportChild = child.Child as ViewControl;
-						if (reportChild != null)
+						ViewControl page = child.Child as ViewControl;
+						if (page != null)
 						{
-							return reportChild;
+							return page;
 						}
 					}
 				}

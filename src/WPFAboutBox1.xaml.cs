@@ -78,7 +78,7 @@ namespace PresetGUI
 
         /// <summary>
         /// Gets the application title.
-        /// Invokes CalculateProperyValue using Type of AssemblyTitleAttribute.
+        /// Invokes CalculatePropertyValue using Type of AssemblyTitleAttribute.
         /// If there is no AssemblyTitleAttribute, or if its Title property
         /// is empty, extracts the name portion of the AssemblyName.
         /// </summary>

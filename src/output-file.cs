@@ -231,7 +231,7 @@ namespace PresetGUI {
 	}
 
     /// <summary>
-    /// General settings stored in one table; the shown code places no limit on how many rows it
+    /// General settings stored in one table; this code places no limit on how many rows it
     /// holds.
     /// </summary>
     [global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.tbMiscParams")]

@@ -210,8 +210,8 @@ namespace PresetGUI.View
             double cW = this.chartCurve.current.ActualWidth;
             double cH = this.chartCurve.current.ActualHeight;
 
-            double valX = Math.Round((double)(minX + (rangeX * p.X / cW)),2);
-            double valY = Math.Round((double)(maxY - (rangeY * p.Y / cH)), 2);
+            double valX = Math.Round(minX + (rangeX * p.X / cW),2);
+            double valY = Math.Round(maxY - (rangeY * p.Y / cH), 2);
 
             if (valX >= 0 && valY >= 0 &&
                 valX <= 100 && valY <= 100)
@@ -242,12 +242,12 @@ namespace PresetGUI.View
         private void btnReset_Click(object sender,
             System.Windows.RoutedEventArgs e)
         {
-            System.ComponentModel.ICollectionView itemsControl = 
+            System.ComponentModel.ICollectionView view = 
                 this.dgData.ItemsSource as System.ComponentModel.ICollectionView;
 
-            if (itemsControl != null)
+            if (view != null)
             {
-                foreach (var item in itemsControl)
+                foreach (var item in view)
                 {
                     var curv = item as tbCurveCurrent;
                     if (curv != null)
@@ -388,7 +388,7 @@ namespace PresetGUI.View
 
         private bool checkCurveDataGrid(Microsoft.Windows.Controls.DataGrid curve)
         {
-                int minValue = 0, maxValue = 0;
+                int minCount = 0, maxCount = 0;
 
                 foreach (var item in curve.Items)
                 {
@@ -410,10 +410,10 @@ namespace PresetGUI.View
                         int counter=0;
                         foreach (var itemCheck in curve.Items)
                         {
-                            var block = itemCheck as tbCurveCurrent;
-                            if (block != null)
+                            var other = itemCheck as tbCurveCurrent;
+                            if (other != null)
                             {
-                                if (crv.valueReaded == block.valueReaded)
+                                if (crv.valueReaded == other.valueReaded)
                                 {
                                     counter++;
                                 }
@@ -432,14 +432,14 @@ namespace PresetGUI.View
                         }   
 
                         if (crv.valueReaded == 0)
-                            minValue++;
+                            minCount++;
                         else
                             if (crv.valueReaded == 100)
-                                maxValue++;
+                                maxCount++;
                     }
                 }
 
-                if ((minValue<1 || maxValue<1) && curve.Items.Count>1)
+                if ((minCount<1 || maxCount<1) && curve.Items.Count>1)
                 {
                     System.Windows.MessageBox.Show(Utils.getLoc("txtCv_LimitsNotFoud"),
                         Utils.getLoc("txtPop_Confirmation"),

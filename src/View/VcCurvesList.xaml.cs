@@ -119,22 +119,22 @@ namespace PresetGUI.View
         {
             try
             {
-                tbCurveProfile objRequest = dgData.SelectedItems[0] as tbCurveProfile;
-                if (objRequest != null)
+                tbCurveProfile original = dgData.SelectedItems[0] as tbCurveProfile;
+                if (original != null)
                 {
                     // Picks the lowest free copy number: if "Name (Copy 1)" and "Name (Copy 2)"
                     // exist, the new profile is "Name (Copy 3)". The copy word comes from
                     // localisation, so names depend on the current language.
                     int numcopy = 1;
-                    while (db.tbCurveProfile.Where(p => p.name == objRequest.name + " ("+Utils.getLoc("txtCv_Copy")+" " + numcopy + ")").Count() > 0)
+                    while (db.tbCurveProfile.Where(p => p.name == original.name + " ("+Utils.getLoc("txtCv_Copy")+" " + numcopy + ")").Count() > 0)
                     {
                         numcopy++;
                     }
                     tbCurveProfile curve = new tbCurveProfile
                     {
-                        active = objRequest.active,
+                        active = original.active,
                         lastUpdate = DateTime.Now,
-                        name = objRequest.name + " (" + Utils.getLoc("txtCv_Copy") + " " + numcopy + ")"
+                        name = original.name + " (" + Utils.getLoc("txtCv_Copy") + " " + numcopy + ")"
                     };
                     // The profile is saved first so the database assigns curveProfID before child
                     // rows point to it.
@@ -143,7 +143,7 @@ namespace PresetGUI.View
 
                     // Common values keep their calculated and read data; only the owning profile
                     // changes.
-                    foreach (tbCurveCommon comm in objRequest.tbCurveCommon)
+                    foreach (tbCurveCommon comm in original.tbCurveCommon)
                     {
                         tbCurveCommon commCopy = new tbCurveCommon
                         {
@@ -161,7 +161,7 @@ namespace PresetGUI.View
                     }
                     db.SubmitChanges();
 
-                    foreach (tbCurveCurrent curvcurr in objRequest.tbCurveCurrent)
+                    foreach (tbCurveCurrent curvcurr in original.tbCurveCurrent)
                     {
                         // Per-zone values keep their tower, side, color and zone but get a new
                         // modification date.

@@ -169,8 +169,8 @@ namespace PresetGUI.View {
 
             // A copy of the list is walked because the loop removes from and adds to
             // profile.tbCurveCommon while iterating.
-            List<tbCurveCommon> removedItems = profile.tbCurveCommon.ToList();            
-            foreach(var curveCommon in removedItems) {
+            List<tbCurveCommon> commonCurves = profile.tbCurveCommon.ToList();            
+            foreach(var curveCommon in commonCurves) {
                 // A row the table does not hold and that is not in listNewValues is attached to
                 // the profile but was never queued for insert. It is swapped for a fresh copy with
                 // the same values, so that SubmitChanges inserts a row instead of tracking the old
@@ -276,14 +276,14 @@ namespace PresetGUI.View {
         }
 
         private void refreshCommonCurves() {
-            (lineSeriesInitial as DataPointSeries).ItemsSource = null;
-            (lineSeriesInitial as DataPointSeries).ItemsSource = profile.tbCurveCommon.Where(o => o.curveTypeID == (int)CurveType.Type_Initial);
+            lineSeriesInitial.ItemsSource = null;
+            lineSeriesInitial.ItemsSource = profile.tbCurveCommon.Where(o => o.curveTypeID == (int)CurveType.Type_Initial);
 
-            (lineSeriesUpper as DataPointSeries).ItemsSource = null;
-            (lineSeriesUpper as DataPointSeries).ItemsSource = profile.tbCurveCommon.Where(o => o.curveTypeID == (int)CurveType.Type_Upper);
+            lineSeriesUpper.ItemsSource = null;
+            lineSeriesUpper.ItemsSource = profile.tbCurveCommon.Where(o => o.curveTypeID == (int)CurveType.Type_Upper);
 
-            (lineSeriesLower as DataPointSeries).ItemsSource = null;
-            (lineSeriesLower as DataPointSeries).ItemsSource = profile.tbCurveCommon.Where(o => o.curveTypeID == (int)CurveType.Type_Lower);
+            lineSeriesLower.ItemsSource = null;
+            lineSeriesLower.ItemsSource = profile.tbCurveCommon.Where(o => o.curveTypeID == (int)CurveType.Type_Lower);
         }
 
         private void InitialCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {
@@ -330,7 +330,7 @@ namespace PresetGUI.View {
                         // the grid it was added to.
                         item.calculated = 0;
                         item.curveProfID = profile.curveProfID;
-                        item.curveTypeID = 1;
+                        item.curveTypeID = (int)CurveType.Type_Initial;
                         item.tbCurveProfile = profile;
                         item.valueReaded = 0;
                         item.valueCurrent = 0;
@@ -358,10 +358,10 @@ namespace PresetGUI.View {
             bool modify = false;
 
             for(int i=1; i < 4; i++) {
-                var countEmptyUpper = profile.tbCurveCommon.Where(o => o.curveTypeID == i && o.valueReaded == 0);
-                var countFullUpper = profile.tbCurveCommon.Where(o => o.curveTypeID == i && o.valueReaded == 100);
+                var emptyPoints = profile.tbCurveCommon.Where(o => o.curveTypeID == i && o.valueReaded == 0);
+                var fullPoints = profile.tbCurveCommon.Where(o => o.curveTypeID == i && o.valueReaded == 100);
 
-                if (countEmptyUpper.Count() < 1 || countFullUpper.Count() < 1) {
+                if (emptyPoints.Count() < 1 || fullPoints.Count() < 1) {
                     modify = true;
                     // With confirm set, the warning is shown once, however many curve types lack
                     // endpoints.
@@ -370,7 +370,7 @@ namespace PresetGUI.View {
                         MessageBox.Show(Utils.getLoc("txtCv_DefaultCurvesError"), Utils.getLoc("txtPop_Confirmation"), MessageBoxButton.OK);
                     }
 
-                    if (countEmptyUpper.Count() < 1) {
+                    if (emptyPoints.Count() < 1) {
                         var curveCommon = new tbCurveCommon() { 
                             curveProfID = profile.curveProfID, 
                             curveTypeID = i, 
@@ -382,7 +382,7 @@ namespace PresetGUI.View {
                         profile.tbCurveCommon.Add(curveCommon);
                     }
 
-                    if (countFullUpper.Count() < 1) {
+                    if (fullPoints.Count() < 1) {
                         var curveCommon = new tbCurveCommon() { 
                             curveProfID = profile.curveProfID, 
                             curveTypeID = i, 
@@ -587,12 +587,12 @@ namespace PresetGUI.View {
                 // value. For example, a click at X 300 and Y 150 on a 600 by 600 series area gives
                 // read -10 + 120 * 300 / 600 = 50 and current 110 - 120 * 150 / 600 = 80. Both
                 // values are rounded to two decimals.
-                double curvedValue = Math.Round((ax1 + xWidth * pos.X / actualWidth), 2);
+                double readValue = Math.Round((ax1 + xWidth * pos.X / actualWidth), 2);
                 double currValue = Math.Round((ay1 - yHeight * pos.Y / actualHeight), 2);
                 
                 // Clicks in the margin outside 0 to 100 on either axis are ignored, so the chart
                 // never adds a point that checkCurveDataGrid would reject as out of range.
-                if (curvedValue >= 0 && currValue >= 0 && curvedValue <= 100 && currValue <= 100) {
+                if (readValue >= 0 && currValue >= 0 && readValue <= 100 && currValue <= 100) {
                     // Points added by clicking are user points, so calculated is 0, unlike the
                     // generated endpoints.
                     tbCurveCommon item = new tbCurveCommon() {
@@ -601,7 +601,7 @@ namespace PresetGUI.View {
                         curveTypeID = (int)curvetype,
                         tbCurveProfile = profile,
                         tbCurveType = db.tbCurveType.Where(o => o.curveTypeID == (int)curvetype).ToList()[0],
-                        valueReaded = (decimal)curvedValue, 
+                        valueReaded = (decimal)readValue, 
                         valueCurrent = (decimal)currValue
                     };
                     

@@ -178,7 +178,7 @@ namespace PresetGUI.View
 
             // The default is 10 s. wait_time is in seconds and replaces the default only when it
             // is at least MIN_SECONDS_REFRESH: 30 gives 30000 ms, while 5 keeps 10000 ms.
-            timerFileRefresh.Interval = 10 * 1000;
+            timerFileRefresh.Interval = MIN_SECONDS_REFRESH * 1000;
             tbScanParams scanParams = db.tbScanParams.FirstOrDefault();
             if (scanParams != null)
             {

@@ -134,7 +134,7 @@ namespace PresetGUI.View
                     else
                         ret.Append(page.pageNum);
                 }
-                return ret.ToString(); ;
+                return ret.ToString();
             }
             /// <summary>
             /// Sort the values of first part of the file.

@@ -27,14 +27,12 @@ namespace PresetGUI.View
 
             folder = folderToModify; 
 
-            // Section: disabling edit controls
             if (folder.tbJobs.Count() > 0)
             {
                 cbLine.IsEnabled = false;
                 txtOrder.IsEnabled = false;
                 System.Windows.MessageBox.Show(Utils.getLoc("txtPm_Blocked"), Utils.getLoc("txtPop_Confirmation"), MessageBoxButton.OK);
             }
-            // Section: Form binding
             BindDataToEditForm();
             txtListTowers.Text = string.Empty;
             foreach (tbFoldersTowers ftw in folder.tbFoldersTowers)
@@ -77,7 +75,6 @@ namespace PresetGUI.View
                     return false;
                 }
 
-                // Section: order conflict
                 string msg = string.Empty;
                 tbTowers tmpTowers = null;
                 tbFolders tmpFolder = null;
@@ -130,7 +127,7 @@ namespace PresetGUI.View
                             // lines, deduplicated and sorted, so the loop below finds the smallest
                             // free position. Example: orders 0,1,2,4 give i = 3; orders 1,2 give i
                             // = 0.
-                            var seq = db.tbTowers.Select(o => (int)o.layout_order).ToList().Union(db.tbFolders.Select(o => (int)o.layout_order).ToList()).OrderBy(o => (int)o);
+                            var seq = db.tbTowers.Select(o => o.layout_order).ToList().Union(db.tbFolders.Select(o => o.layout_order).ToList()).OrderBy(o => o);
                             int i = 0;
                             while (i < seq.Count() && i == seq.ElementAt(i)) i++;
                             if (tmpTowers != null) 
@@ -189,7 +186,6 @@ namespace PresetGUI.View
 
 	    private void BindDataToEditForm()
         {
-            // Section: Form binding
             Binding binding = new Binding();
             binding.Source = folder;
             binding.Mode = System.Windows.Data.BindingMode.OneWay;

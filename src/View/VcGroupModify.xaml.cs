@@ -197,11 +197,11 @@ namespace PresetGUI.View
             // These IDs must cover every permission linked to the group. An unknown ID makes the
             // lookup below throw KeyNotFoundException, and a permission linked twice makes Add
             // throw.
-            permsNotLinked.Add(2, Utils.getLoc("txtGr_PerCurves"));
-            permsNotLinked.Add(5, Utils.getLoc("txtGr_PerUsGr"));
-            permsNotLinked.Add(1, Utils.getLoc("txtGr_PerJobs"));
-            permsNotLinked.Add(4, Utils.getLoc("txtGr_PerPress"));
-            permsNotLinked.Add(3, Utils.getLoc("txtGr_PerSysParam"));
+            permsNotLinked.Add((int)App.Permissions.Curves, Utils.getLoc("txtGr_PerCurves"));
+            permsNotLinked.Add((int)App.Permissions.UsersGroups, Utils.getLoc("txtGr_PerUsGr"));
+            permsNotLinked.Add((int)App.Permissions.Jobs, Utils.getLoc("txtGr_PerJobs"));
+            permsNotLinked.Add((int)App.Permissions.PressMachine, Utils.getLoc("txtGr_PerPress"));
+            permsNotLinked.Add((int)App.Permissions.SystemParameters, Utils.getLoc("txtGr_PerSysParam"));
             int permId;
             foreach (tbGroupsPermissions p in groupsel.tbGroupsPermissions)
             {

@@ -55,8 +55,8 @@ namespace PresetGUI.View
                 tbGroups rt = new tbGroups();
                 rt.active = 1;
 
-                VcGroupModify loAction = new VcGroupModify(mw.DialogLayer, rt, db);
-                mw.DialogLayer.ShowDialog(mw, loAction, new Action<bool>(OnUpdate));
+                VcGroupModify vcGroupModify = new VcGroupModify(mw.DialogLayer, rt, db);
+                mw.DialogLayer.ShowDialog(mw, vcGroupModify, OnUpdate);
             }
         }
 
@@ -82,8 +82,8 @@ namespace PresetGUI.View
                 // was cached when the grid loaded.
                 db.Refresh(System.Data.Linq.RefreshMode.OverwriteCurrentValues, rt);
 
-                VcGroupModify loAction = new VcGroupModify(mw.DialogLayer, rt, db);
-                mw.DialogLayer.ShowDialog(mw, loAction, new Action<bool>(OnUpdate));
+                VcGroupModify vcGroupModify = new VcGroupModify(mw.DialogLayer, rt, db);
+                mw.DialogLayer.ShowDialog(mw, vcGroupModify, OnUpdate);
             }
         }
 
@@ -132,7 +132,7 @@ namespace PresetGUI.View
 
                         // Users, permissions and the group are all queued and written together by
                         // the single submit below.
-                        db.tbGroups.DeleteOnSubmit(row as tbGroups);
+                        db.tbGroups.DeleteOnSubmit(row);
                     }
                 }
 

@@ -83,7 +83,7 @@ namespace PresetGUI.View
                 var flist = new Dictionary<int, string>();
                 // Former keys start at 1 and run through formerNum. When formerNum is 0 the list
                 // is empty.
-                for (int formerNum = (int)1; formerNum <= this.towerEdit.formerNum; formerNum++)
+                for (int formerNum = 1; formerNum <= this.towerEdit.formerNum; formerNum++)
                     flist.Add(formerNum, Utils.getFormerAlias(formerNum));
                 cbFormer.ItemsSource = flist;
             }//if
@@ -144,7 +144,7 @@ namespace PresetGUI.View
                 {
                     // sectModeID 5 is treated as "unused"; any other mode counts as an active
                     // section. Sections are read in collection order.
-                    if (sec.tbSectionMode.sectModeID != 5)
+                    if (sec.tbSectionMode.sectModeID != (int)App.SectionMode.NotUsed)
                     {
                         // An active section after an unused one that itself followed an active one
                         // is rejected. Example: active, unused, active fails; unused, active,
@@ -176,9 +176,8 @@ namespace PresetGUI.View
                 // A new tower's sections and link record are removed from the context and from
                 // every parent collection. This leaves nothing for a later SubmitChanges to
                 // insert.
-                foreach (var item in jobstowerEdit.tbJobsTowSecs.ToList())
+                foreach (var sect in jobstowerEdit.tbJobsTowSecs.ToList())
                 {
-                    var sect = item;
                     if (db.tbJobsTowSecs.Contains(sect))
                         db.tbJobsTowSecs.DeleteOnSubmit(sect);
                     if (sect.tbJobsTowers.tbJobsTowSecs.Contains(sect))
@@ -202,9 +201,8 @@ namespace PresetGUI.View
             {
                 // For an existing tower, only the section modes captured in the constructor are
                 // restored. Sections not in sectionToEdit keep their current mode.
-                foreach (var item in jobstowerEdit.tbJobsTowSecs)
+                foreach (var sect in jobstowerEdit.tbJobsTowSecs)
                 {
-                    var sect = item;
                     if (sectionToEdit.ContainsKey(sect))
                         sect.tbSectionMode = sectionToEdit[sect];
                 }//fore
@@ -235,9 +233,8 @@ namespace PresetGUI.View
                 {
                     // Iterates a copy because the Remove calls below change the live collections
                     // during the loop.
-                    foreach (var item in jobstowerEdit.tbJobsTowSecs.ToList())
+                    foreach (var sect in jobstowerEdit.tbJobsTowSecs.ToList())
                     {
-                        var sect = item;
                         // Each section is unlinked from the data context and from every parent
                         // collection that holds it, so neither the job nor the section mode keeps
                         // a reference to it.
@@ -270,14 +267,13 @@ namespace PresetGUI.View
                     }//for
                 }//if
                 var flist = new Dictionary<int, string>();
-                for (int formerNum = (int)1; formerNum <= this.towerEdit.formerNum; formerNum++)
+                for (int formerNum = 1; formerNum <= this.towerEdit.formerNum; formerNum++)
                     flist.Add(formerNum, Utils.getFormerAlias(formerNum));
                 cbFormer.ItemsSource = null;
                 cbFormer.ItemsSource = flist;
                 var sectList = new List<sectionItem>();
-                foreach (var item in jobstowerEdit.tbJobsTowSecs.ToList())
+                foreach (var sect in jobstowerEdit.tbJobsTowSecs.ToList())
                 {
-                    var sect = item;
                     sectList.Add(new sectionItem(sect));
                 }
                 this.dgTower.ItemsSource = null;

@@ -358,12 +358,12 @@ namespace PresetGUI.View
             cbFileStatus.ItemsSource = listScanStatus;
 
             // Bind Profiles
-            Dictionary<tbScanProfiles, string> listProfilea = new Dictionary<tbScanProfiles, string>();
-            listProfilea.Add(new tbScanProfiles(), string.Empty);
+            Dictionary<tbScanProfiles, string> listProfiles = new Dictionary<tbScanProfiles, string>();
+            listProfiles.Add(new tbScanProfiles(), string.Empty);
             foreach (tbScanProfiles p in db.tbScanProfiles)
-                listProfilea.Add(p, p.name);
+                listProfiles.Add(p, p.name);
             cbFileProfile.ItemsSource = null;
-            cbFileProfile.ItemsSource = listProfilea;
+            cbFileProfile.ItemsSource = listProfiles;
         }
 
         private void refreshFiles()
@@ -658,7 +658,7 @@ namespace PresetGUI.View
                     // matches are ignored.
                     foreach (tbJobPages jobpage in App.db.tbJobPages.Where(o => o.fileID == scanResume.fileID && o.scanProfileID == scanResume.profileID))
                     {
-                        if (jobpage.tbJobs.statusID == 3) // jobstatus: active
+                        if (jobpage.tbJobs.statusID == (int)tbJobs.jobStatus.INSERTING) // jobstatus: active
                         {	
                             return jobpage.tbJobs;
                         }

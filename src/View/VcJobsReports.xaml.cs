@@ -171,8 +171,8 @@ namespace PresetGUI.View
                     // position finds it on a later pass.
                     dsContent.Add(dsData);
 
-                    var listApl = new List<Decimal>();
-                    var listInk = new List<Decimal>();
+                    var listSaved = new List<Decimal>();
+                    var listApplied = new List<Decimal>();
                     var strValues = new StringBuilder();
 
                     // Saved values are the job ink-zone rows of value type 3 whose ink zone
@@ -187,7 +187,7 @@ namespace PresetGUI.View
                         // Each value is right-aligned in six characters with two decimals and a
                         // trailing space, so zones line up as columns in the report.
                         strValues.Append(string.Format("{0,6:#,##0.00}", inkZone.value) + " ");
-                        listApl.Add(inkZone.value);
+                        listSaved.Add(inkZone.value);
                     }
                     if (strValues.ToString() != string.Empty) dsData.valuesSaved = strValues.ToString();
                     strValues.Clear();
@@ -201,7 +201,7 @@ namespace PresetGUI.View
                     foreach (tbJobInkZone inkZone in qApplied)
                     {
                         strValues.Append(string.Format("{0,6:#,##0.00}", inkZone.value) + " ");
-                        listInk.Add(inkZone.value);
+                        listApplied.Add(inkZone.value);
                     }
                     if (strValues.ToString() != string.Empty) dsData.valuesApplied = strValues.ToString();
                     strValues.Clear();
@@ -209,13 +209,13 @@ namespace PresetGUI.View
                     // Saved and applied values are paired by position, so a difference line is
                     // built only when both lists have the same count; otherwise the row keeps the
                     // non-defined text.
-                    if (listApl.Count == listInk.Count)
+                    if (listSaved.Count == listApplied.Count)
                     {
-                        for (var i = 0; i < listApl.Count; i++)
+                        for (var i = 0; i < listSaved.Count; i++)
                         {
                             // The absolute value is shown, so a saved 12.50 against an applied
                             // 10.00 and the reverse both print 2.50.
-                            strValues.Append(string.Format("{0,6:#,##0.00}", Math.Abs(listApl[i] - listInk[i])) + " ");
+                            strValues.Append(string.Format("{0,6:#,##0.00}", Math.Abs(listSaved[i] - listApplied[i])) + " ");
                         }
                     }
                     if (strValues.ToString() != string.Empty) dsData.valuesDifference = strValues.ToString();

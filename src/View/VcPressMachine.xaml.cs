@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Windows.Controls;
@@ -54,10 +53,10 @@ namespace PresetGUI.View
         /// </summary>
         private void discardChanges()
         {
-            db.Refresh(RefreshMode.OverwriteCurrentValues, (IEnumerable)db.tbTowers);
-            db.Refresh(RefreshMode.OverwriteCurrentValues, (IEnumerable)db.tbFolders);
-            db.Refresh(RefreshMode.OverwriteCurrentValues, (IEnumerable)db.tbLines);
-            db.Refresh(RefreshMode.OverwriteCurrentValues, (IEnumerable)db.tbFoldersTowers);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbTowers);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbFolders);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbLines);
+            db.Refresh(RefreshMode.OverwriteCurrentValues, db.tbFoldersTowers);
             BindDataToEditForm();
         }
 
@@ -142,8 +141,7 @@ namespace PresetGUI.View
                         List<tbFoldersTowers> records = folder.tbFoldersTowers.ToList();
                         foreach (tbFoldersTowers item in records)
                         {
-                            tbFoldersTowers record = item;
-                            db.tbFoldersTowers.DeleteOnSubmit(record);
+                            db.tbFoldersTowers.DeleteOnSubmit(item);
                         }
                         // The folder is kept and only detached from the line; folders are not
                         // deleted together with their line.
@@ -156,8 +154,7 @@ namespace PresetGUI.View
                         List<tbFoldersTowers> records = item.tbFoldersTowers.ToList();
                         foreach (tbFoldersTowers record in records)
                         {
-                            tbFoldersTowers tempRec = record;
-                            db.tbFoldersTowers.DeleteOnSubmit(tempRec);
+                            db.tbFoldersTowers.DeleteOnSubmit(record);
                         }
                         // Towers, like folders, are kept and only detached from the deleted line.
                         item.tbLines = null;

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
-using System.Windows.Markup;
 using System.Windows.Controls;
 using Microsoft.Windows.Controls;
 using System.Text;
@@ -19,7 +18,7 @@ namespace PresetGUI.View
     /// Lógica de interacción para VcSysParam.xaml
     /// </summary>
     /// 
-    public partial class VcSysParam : ViewControl, IComponentConnector, IStyleConnector
+    public partial class VcSysParam : ViewControl
     {
         #region reserved structs and enum
 
@@ -367,10 +366,10 @@ namespace PresetGUI.View
         /// </summary>
         private void btnParserAdd_Click(object sender, RoutedEventArgs e)
         {
-            tbScanParser selectedPart = new tbScanParser() { orderPart = dgParser.Items.Count + 1};
-            db.tbScanParser.InsertOnSubmit(selectedPart);
+            tbScanParser newPart = new tbScanParser() { orderPart = dgParser.Items.Count + 1};
+            db.tbScanParser.InsertOnSubmit(newPart);
             ObservableCollection<tbScanParser> parts = dgParser.ItemsSource as ObservableCollection<tbScanParser>;
-            parts.Add(selectedPart);
+            parts.Add(newPart);
             updateParserPreviewFields();
         }
 
@@ -543,7 +542,7 @@ namespace PresetGUI.View
             ComboBox theSender = sender as ComboBox;
             if (theSender != null)
             {
-                Dictionary<tbScanParserTypes, string> parserTypes = new Dictionary<tbScanParserTypes, string>(); ;
+                Dictionary<tbScanParserTypes, string> parserTypes = new Dictionary<tbScanParserTypes, string>();
                 foreach (tbScanParserTypes type in db.tbScanParserTypes) parserTypes.Add(type, Utils.getLoc(type.langResName));
                 theSender.ItemsSource = parserTypes;
             }
@@ -614,8 +613,8 @@ namespace PresetGUI.View
             if (main != null)
             {
                 // Profile id 0 opens the dialog to create a new profile.
-                VcTiffProfilesModify vcSign = new VcTiffProfilesModify(main.DialogLayer, 0);
-                main.DialogLayer.ShowDialog(main, vcSign, OnUpdateProfile);
+                VcTiffProfilesModify vcTiffProfilesModify = new VcTiffProfilesModify(main.DialogLayer, 0);
+                main.DialogLayer.ShowDialog(main, vcTiffProfilesModify, OnUpdateProfile);
             }
         }
 
@@ -626,8 +625,8 @@ namespace PresetGUI.View
             {
                 // Edit is enabled only for exactly one selected row, so index 0 is that row.
                 tbScanProfiles selectedProf = dgTiffProf.SelectedItems[0] as tbScanProfiles;
-                VcTiffProfilesModify vcSign = new VcTiffProfilesModify(main.DialogLayer, selectedProf.profileID);
-                main.DialogLayer.ShowDialog(main, vcSign, OnUpdateProfile);
+                VcTiffProfilesModify vcTiffProfilesModify = new VcTiffProfilesModify(main.DialogLayer, selectedProf.profileID);
+                main.DialogLayer.ShowDialog(main, vcTiffProfilesModify, OnUpdateProfile);
             }
         }
 
@@ -721,8 +720,8 @@ namespace PresetGUI.View
             if (main != null)
             {
                     // An empty code opens the dialog to create a new publication.
-                    VcPublicationsModify vcSign = new VcPublicationsModify(main.DialogLayer, string.Empty);
-                    main.DialogLayer.ShowDialog(main, vcSign, OnUpdatePub);
+                    VcPublicationsModify vcPublicationsModify = new VcPublicationsModify(main.DialogLayer, string.Empty);
+                    main.DialogLayer.ShowDialog(main, vcPublicationsModify, OnUpdatePub);
             }
         }
 
@@ -733,8 +732,8 @@ namespace PresetGUI.View
             {
                 // Edit is enabled only for exactly one selected row, so index 0 is that row.
                 tbPublications selectedPub = dgPubs.SelectedItems[0] as tbPublications;
-                VcPublicationsModify vcSign = new VcPublicationsModify(main.DialogLayer, selectedPub.pubCode);
-                main.DialogLayer.ShowDialog(main, vcSign, OnUpdatePub);
+                VcPublicationsModify vcPublicationsModify = new VcPublicationsModify(main.DialogLayer, selectedPub.pubCode);
+                main.DialogLayer.ShowDialog(main, vcPublicationsModify, OnUpdatePub);
             }
         }
 

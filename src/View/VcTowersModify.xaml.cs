@@ -291,7 +291,7 @@ namespace PresetGUI.View
             // or when a row's section no longer fits the tower's sectionNum. Example: 32 zones, 2
             // sides and 4 colors need 256 rows.
             if (!(tower.tbInkZone.Count == tower.inkZoneNum * (db.tbTowerSide.Count() * db.tbColors.Count()))
-                || tower.tbInkZone.Any(o => o.section != (int)(tower.sectionNum * (o.inkZoneID - 1) / tower.inkZoneNum)))
+                || tower.tbInkZone.Any(o => o.section != tower.sectionNum * (o.inkZoneID - 1) / tower.inkZoneNum))
             {
                 foreach (tbTowerSide s in db.tbTowerSide)
                 {
@@ -302,7 +302,7 @@ namespace PresetGUI.View
                             // Spreads the zones evenly over the sections with integer division.
                             // Example: sectionNum 4 and inkZoneNum 32 give section 0 for zones
                             // 1–8, 1 for zones 9–16, and up to 3 for zones 25–32.
-                            int sectionNum = (int)(tower.sectionNum * (i - 1) / tower.inkZoneNum);
+                            int sectionNum = tower.sectionNum * (i - 1) / tower.inkZoneNum;
                             IEnumerable<tbInkZone> il = tower.tbInkZone.Where(o => o.inkZoneID == i && o.tbTowerSide == s && o.tbColors == c);
                             if (il.Count() < 1)
                             {

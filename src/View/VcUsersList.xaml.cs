@@ -2,7 +2,6 @@ namespace PresetGUI.View {
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Controls.Primitives;
     using System.Windows.Media.Imaging;
     using System.Linq;
     using System.Data.Linq;
@@ -67,7 +66,7 @@ namespace PresetGUI.View {
             if (mainWindow != null) {
                 // Edit is enabled only when exactly one row is selected, so index 0 is the user
                 // being edited.
-                tbUsers usr = ((MultiSelector)dgData).SelectedItems[0] as tbUsers;
+                tbUsers usr = dgData.SelectedItems[0] as tbUsers;
                 // Overwrites the cached values with the database values so the dialog starts from
                 // current data, not stale data.
                 db.Refresh(RefreshMode.OverwriteCurrentValues, usr);
@@ -82,7 +81,7 @@ namespace PresetGUI.View {
 
             // Every selected user is checked before anything is deleted. A single blocked user
             // cancels the whole removal, and no partial delete happens.
-            foreach (object item in ((MultiSelector)dgData).SelectedItems) {
+            foreach (object item in dgData.SelectedItems) {
                 // I can't act on SelectedItems[0], or SelectedItem, because if I do, I clear out the 
                 //   SelectItems collection on the DataGrid, which is what this for loop is enumerating!
 
@@ -104,7 +103,7 @@ namespace PresetGUI.View {
             if (res == MessageBoxResult.Yes) {
 
                 
-                foreach (object item in ((MultiSelector)dgData).SelectedItems) {
+                foreach (object item in dgData.SelectedItems) {
                     // I can't act on SelectedItems[0], or SelectedItem, because if I do, I clear out the 
                     //   SelectItems collection on the DataGrid, which is what this for loop is enumerating!
 
@@ -144,7 +143,7 @@ namespace PresetGUI.View {
 
         private void dgData_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             // Edit works on one row only. Remove works on any non-empty selection.
-            switch (((MultiSelector)dgData).SelectedItems.Count) {
+            switch (dgData.SelectedItems.Count) {
                 case 0:
                     this.btnEdit.IsEnabled = false;
                     this.btnRemove.IsEnabled = false;
@@ -163,11 +162,11 @@ namespace PresetGUI.View {
         }
 
         private void btnSelectAll_Click(object sender, RoutedEventArgs e) {
-            ((MultiSelector)dgData).SelectAll();
+            dgData.SelectAll();
         }
 
         private void btnSelectNone_Click(object sender, RoutedEventArgs e) {
-            ((MultiSelector)dgData).SelectedItems.Clear();
+            dgData.SelectedItems.Clear();
         }
 
 

@@ -299,11 +299,10 @@ namespace PresetGUI.View
         protected override bool saveViewChanges()
         {
             bool ret = true;
-            bool newJob = false;
             bool changeToPrinting = false;
             // This flag is read before the status changes. It decides whether the job row must be
             // inserted rather than updated.
-            bool lastSTatusIsDraft = ((jobEdit.statusID == 1) ? true : false);
+            bool lastStatusIsDraft = (jobEdit.statusID == 1);
             try
             {
                 tbJobsStatus newStatus = this.cbNewStatus.SelectedValue as tbJobsStatus;
@@ -408,7 +407,7 @@ namespace PresetGUI.View
                 }
                 if (ret)
                 {
-                    if (lastSTatusIsDraft)
+                    if (lastStatusIsDraft)
                         db.tbJobs.InsertOnSubmit(this.jobEdit);
                     // Submitting before the title is reset and the message is sent ensures a new
                     // job has its database-generated jobID.
@@ -716,7 +715,7 @@ namespace PresetGUI.View
         {
             tbCurveProfile curveProfile = cbProfile.SelectedItem as tbCurveProfile;
             btnEditCurve.IsEnabled = ((curveProfile != null) 
-                                      && (App.loggedUser.tbGroups.tbGroupsPermissions.Where(o => o.permissionID == 2).Count() > 0)); // CurveModify            
+                                      && (App.loggedUser.tbGroups.tbGroupsPermissions.Where(o => o.permissionID == (int)App.Permissions.Curves).Count() > 0));
         }
 
         /// <summary>
@@ -786,10 +785,10 @@ namespace PresetGUI.View
         {
             int totalSections = 0;
             // Add sort order in tbJobTowers
-            List<DataGridSectionItem> enumerable = new List<DataGridSectionItem>();
+            List<DataGridSectionItem> liTowers = new List<DataGridSectionItem>();
             foreach (tbJobsTowers jobTower in this.jobEdit.tbJobsTowers)
             {
-                enumerable.Add(new DataGridSectionItem(jobTower));
+                liTowers.Add(new DataGridSectionItem(jobTower));
                 // Sections are numbered from 0. The widest tower decides how many section columns
                 // are shown, up to the 16 columns defined.
                 if (totalSections < jobTower.tbTowers.sectionNum)
@@ -797,7 +796,7 @@ namespace PresetGUI.View
             }
             // Bind data from grid
             dgTower.ItemsSource = null;
-            dgTower.ItemsSource = enumerable;
+            dgTower.ItemsSource = liTowers;
             // Show section columns depending of value
             for (int i = 0; i < sectionColumns.Count; i++)
             {
@@ -990,7 +989,7 @@ namespace PresetGUI.View
         {
             bool jobIsColor = false;
             // Mode 1 makes a section colour on both sides. On side 1, mode 2 also makes it colour.
-            // On side 2, mode 3 does. Any other mode means black-only, so only the cyan row is
+            // On side 2, mode 3 does. Any other mode means black-only, so only the black row is
             // generated.
             if (towerSide.sideID == 1) // In
                 // With (towerSide.sideID == 1 && sectModeID == 1) OR (towerSide.sideID == 1 && sectionModeId = 2))
@@ -1024,10 +1023,10 @@ namespace PresetGUI.View
                 && this.jobEdit.tbJobsFormat != null)
             {
                 foreach (tbJobsTowers jobsTower in this.jobEdit.tbJobsTowers)
-                    ret += jobsTower.tbJobsTowSecs.Where(o => o.sectModeID != 5).Count() * 8;
-                if (this.jobEdit.modeID == 2) // Tensandem
+                    ret += jobsTower.tbJobsTowSecs.Where(o => o.sectModeID != (int)App.SectionMode.NotUsed).Count() * 8;
+                if (this.jobEdit.modeID == (int)App.PrintMode.DoubleProduction)
                     ret = ret / 2;
-                if (this.jobEdit.formatID == 2) // Broadsheet
+                if (this.jobEdit.formatID == (int)App.PrintFormat.Broadsheet)
                     ret = ret / 2;
             }
             return ret;
@@ -1047,8 +1046,8 @@ namespace PresetGUI.View
             liJobTowers = liJobTowers.Union(this.jobEdit.tbJobsTowers.Where(p => (p.tbTowers.layout_order < this.jobEdit.tbFolders.layout_order)).OrderBy(p => p.tbTowers.layout_order).ToList()).ToList();
             
             // Has offset?
-            int offset = this.jobEdit.tbJobsTowSecs.Where(o => o.sectModeID != 5).Min(o => o.sectNum);
-            int lastSection = this.jobEdit.tbJobsTowSecs.Where(o => o.sectModeID != 5).Max(o => o.sectNum);
+            int offset = this.jobEdit.tbJobsTowSecs.Where(o => o.sectModeID != (int)App.SectionMode.NotUsed).Min(o => o.sectNum);
+            int lastSection = this.jobEdit.tbJobsTowSecs.Where(o => o.sectModeID != (int)App.SectionMode.NotUsed).Max(o => o.sectNum);
             // For example, non-blank sections 1 to 3 give offset 1, lastSection 3 and
             // numberSection 3. The loop below runs numSec over those sections, 1 to 3.
             int numberSection = lastSection - offset + 1;
@@ -1060,21 +1059,21 @@ namespace PresetGUI.View
             // totalPages feeds coupleNum below, so it must be computed with the same mode and
             // format that decide which pages exist.
             int totalPages = this.calculateTotalPages();
-            tbJobPageStatus jobPageStatusReceived = this.db.tbJobPageStatus.Where(o => o.pageStatusID == 1).First();
-            tbColors cyanColor = this.db.tbColors.Where(o => o.colorID == 4).First();
+            tbJobPageStatus jobPageStatusMissing = this.db.tbJobPageStatus.Where(o => o.pageStatusID == (int)App.JobPageStatus.Missing).First();
+            tbColors blackColor = this.db.tbColors.Where(o => o.colorID == (int)App.TowerColor.Black).First();
             // Page detail
-            bool isTensandem = (this.jobEdit.modeID == 2);
-            bool isBroadsheet = (this.jobEdit.formatID == 2);
+            bool isDoubleProduction = (this.jobEdit.modeID == (int)App.PrintMode.DoubleProduction);
+            bool isBroadsheet = (this.jobEdit.formatID == (int)App.PrintFormat.Broadsheet);
             // The skeleton holds {0} for the page on file and {1} for the colour code. It is empty
             // when the parser table is out of order, and then every estimated filename is empty.
             String filenameSkeleton = this.buildFileNameSkeleton();
             // First throws if there is no parser row with typeID 6. That row's format pads
             // pageOnFile in the filename.
-            String filenameVariable = this.db.tbScanParser.Where(o => o.typeID == 6).First().format;
+            String filenameVariable = this.db.tbScanParser.Where(o => o.typeID == (int)App.ParserType.Type_FirstPage).First().format;
             int pageCounter = 1;
             // Pages are generated in this nesting: plate (1 then 2), then former, then section,
             // then tower, then side. pageCounter only grows, so page numbers follow that order. In
-            // tensandem mode only plate 1 produces pages, so the second pass adds nothing.
+            // double production mode only plate 1 produces pages, so the second pass adds nothing.
             for (int plate = 1; plate <= 2; plate++)
             {
                 for (int ini = 1; ini <= plates; ini++)
@@ -1096,11 +1095,11 @@ namespace PresetGUI.View
                         {
                             // A tower contributes only on the current former, and only if it has
                             // this section with a mode other than 5.
-                            if (jobTower.former == (firstFormer + ini - 1) && jobTower.tbJobsTowSecs.Where(o => o.sectNum == numSec && o.sectModeID != 5).Count() > 0)
+                            if (jobTower.former == (firstFormer + ini - 1) && jobTower.tbJobsTowSecs.Where(o => o.sectNum == numSec && o.sectModeID != (int)App.SectionMode.NotUsed).Count() > 0)
                             {
                                 foreach (tbTowerSide towerSide in liSides)
                                 {
-                                    if (!isTensandem || plate == 1)
+                                    if (!isDoubleProduction || plate == 1)
                                     {
                                         pageOnFile = pageCounter;
                                         IEnumerable<tbJobPages> itAssing = null;
@@ -1110,19 +1109,17 @@ namespace PresetGUI.View
                                         // pageOnFile stays at the current counter.
                                         if (numSec % 2 == 1) // Double page first print region
                                         {
-                                            tbJobPages jobPageAssing = null;
                                             itAssing = this.jobEdit.tbJobPages.Where(o => o.tbTowers == jobTower.tbTowers && o.tbTowerSide == towerSide && o.section == numSec - 1 && o.filePart == 1 && o.plate == plate);
                                             if (itAssing.Count() > 0)
                                             {
-                                                jobPageAssing = itAssing.First();
                                                 pageOnFile = itAssing.First().pageOnFile;
                                             }
                                         }
-                                        // Change c - m - y - i with k fixed cyan value
+                                        // Change c - m - y - k with k fixed black value
                                         bool sectionColor = this.sectionIsColor(jobTower, towerSide, numSec);
                                         foreach (tbColors colorEdit in db.tbColors)
                                         {
-                                            if (sectionColor || colorEdit == cyanColor)
+                                            if (sectionColor || colorEdit == blackColor)
                                             {
                                                 // String.Format throws FormatException if the
                                                 // skeleton contains braces other than {0} and {1}.
@@ -1142,7 +1139,7 @@ namespace PresetGUI.View
                                                     tbTowerSide = towerSide,
                                                     section = numSec,
                                                     plate = plate,
-                                                    tbJobPageStatus = jobPageStatusReceived,
+                                                    tbJobPageStatus = jobPageStatusMissing,
                                                     pageNum = pageCounter,
                                                     coupleNum = coupleNum,
                                                     filePart = numSec % 2 + 1,
@@ -1169,14 +1166,13 @@ namespace PresetGUI.View
         /// </summary>
         private void createDefaultInkZones()
         {
-            // Set ink values to updown value for color and applied (zero), make an exception with cyan for partial and integral
+            // Set ink values to updown value for color and applied (zero), make an exception with black for partial and integral
             foreach (tbJobPages jobpage in this.jobEdit.tbJobPages)
             {
                 // Set default values for jobPageInkZone
                 IEnumerable<tbInkZone> liInk = jobpage.tbTowers.tbInkZone.Where(o => o.section == jobpage.section && o.tbColors == jobpage.tbColors && o.tbTowerSide == jobpage.tbTowerSide);
-                foreach (tbInkZone ink in liInk)
+                foreach (tbInkZone inkZone in liInk)
                 {
-                    tbInkZone inkZone = ink as tbInkZone;
                     // Setting the tbJobPages association adds the new row to that page's set. The
                     // row is therefore saved with the page even though the local variable is never
                     // used again.
@@ -1193,24 +1189,23 @@ namespace PresetGUI.View
                     };
                 }
             }
-            // Set default value jobInkZone, apply feature value updown or double depending color cyan
+            // Set default value jobInkZone, apply feature value updown or double depending color black
             foreach (tbJobsTowers jobTower in this.jobEdit.tbJobsTowers)
             {
                 foreach (tbJobsTowSecs sec in jobTower.tbJobsTowSecs)
                 {
-                    foreach (tbInkZone ink in jobTower.tbTowers.tbInkZone.Where(o => o.section == sec.sectNum))
+                    foreach (tbInkZone inkZone in jobTower.tbTowers.tbInkZone.Where(o => o.section == sec.sectNum))
                     {
 
-                        tbInkZone inkZone = ink as tbInkZone;
                         // A zone row is created in any of these cases: the section mode is 1; the
                         // mode is 4 with colour 4; side 1 with mode 2; side 1 with mode 3 and
                         // colour 4; side 2 with mode 3; side 2 with mode 2 and colour 4. All other
                         // combinations are skipped.
-                        if (!(sec.sectModeID != 1 && (sec.sectModeID != 4 || inkZone.colorID != 4) && // Not partial print or partial print and not cjan
+                        if (!(sec.sectModeID != 1 && (sec.sectModeID != 4 || inkZone.colorID != 4) && // Not partial print or partial print and not black
                             !(inkZone.sideID == 1 && sec.sectModeID == 2) && // not partial in double print
-                            !(inkZone.sideID == 1 && sec.sectModeID == 3 && inkZone.colorID == 4) && // not partial out double print and cyan
+                            !(inkZone.sideID == 1 && sec.sectModeID == 3 && inkZone.colorID == 4) && // not partial out double print and black
                             !(inkZone.sideID == 2 && sec.sectModeID == 3) && //not partial in out printp
-                            !(inkZone.sideID == 2 && sec.sectModeID == 2 && inkZone.colorID == 4))) //not partial out in print and cyan
+                            !(inkZone.sideID == 2 && sec.sectModeID == 2 && inkZone.colorID == 4))) //not partial out in print and black
                         {
                             // Setting tbJobs attaches the row to the job, so SubmitChanges inserts
                             // it. The row is of value type 2, the type that PageRow reads as
@@ -1693,25 +1688,23 @@ namespace PresetGUI.View
                 // Final values come from the job's zones of type 3 that match one of this page's
                 // ink zones. Applied values below use type 2, the type createDefaultInkZones
                 // writes.
-                IEnumerable<tbJobInkZone> ink = (from k in page.tbJobs.tbJobInkZone
+                IEnumerable<tbJobInkZone> finalInk = (from k in page.tbJobs.tbJobInkZone
                                               from p in page.tbJobPageInkZone
                                               where ((p.tbInkZone == k.tbInkZone) && (k.tbInkZoneValueTypes.inkZoneValueTypeID == 3)) //Calculated
                                               select k);
-                foreach (tbJobInkZone jobInk in ink)
+                foreach (tbJobInkZone jobInk in finalInk)
                 {
-                    tbJobInkZone inkFinal = jobInk;
-                    build.Append(inkFinal.value + " ");
+                    build.Append(jobInk.value + " ");
                 }
                 this._FinalValues = build.ToString();
                 build.Clear();
-                IEnumerable<tbJobInkZone> ink2 = (from k in page.tbJobs.tbJobInkZone
+                IEnumerable<tbJobInkZone> appliedInk = (from k in page.tbJobs.tbJobInkZone
                                                  from p in page.tbJobPageInkZone
                                                  where (p.tbInkZone == k.tbInkZone) && (k.tbInkZoneValueTypes.inkZoneValueTypeID == 2) //Applied
                                                  select k);
-                foreach (tbJobInkZone jobInk in ink2)
+                foreach (tbJobInkZone jobInk in appliedInk)
                 {
-                    tbJobInkZone ink3 = jobInk;
-                    build.Append(ink3.value + " ");
+                    build.Append(jobInk.value + " ");
                 }
                 this._AppliedValues = build.ToString();
             }
