@@ -481,7 +481,7 @@ INSERT INTO [dbo].[tbColors] ([colorID], [name], [code], [defaultCurrentValue], 
     (4, 'Black', 'K', 50.00, 'txtPm_Black');
 GO
 
--- App.TowerSide (1 is the side vcjobsmodify calls "In").
+-- App.TowerSide (1 is the side VcJobsModify calls "In").
 INSERT INTO [dbo].[tbTowerSide] ([sideID], [name], [langResName]) VALUES
     (1, 'Front', 'txtPm_Front'),
     (2, 'Back', 'txtPm_Back');
@@ -494,14 +494,14 @@ INSERT INTO [dbo].[tbCurveType] ([curveTypeID], [name], [langResName]) VALUES
     (3, 'Lower', 'txtCv_LowerTolerance');
 GO
 
--- App.InkZoneValueType: 2 is the applied value, 3 the calculated one (vcjobsmodify, VcJobsReports).
+-- App.InkZoneValueType: 2 is the applied value, 3 the calculated one (VcJobsModify, VcJobsReports).
 INSERT INTO [dbo].[tbInkZoneValueTypes] ([inkZoneValueTypeID], [name]) VALUES
     (1, 'Readed'),
     (2, 'Applied'),
     (3, 'Calculated');
 GO
 
--- Job status as vcjobsmodify's changeAccessForm and saveViewChanges use it (App.JobStatus ids).
+-- Job status as VcJobsModify's changeAccessForm and saveViewChanges use it (App.JobStatus ids).
 INSERT INTO [dbo].[tbJobsStatus] ([statusID], [name], [description], [langResName]) VALUES
     (1, 'New', 'Draft: every field can be edited', 'txtJb_New'),
     (2, 'Confirmed', 'Publication, edition, date and subproduct checked against other jobs', 'txtJb_Confirmed'),
@@ -509,7 +509,7 @@ INSERT INTO [dbo].[tbJobsStatus] ([statusID], [name], [description], [langResNam
     (4, 'Canceled', 'Pages, towers and ink zones removed', 'txtJb_Canceled');
 GO
 
--- App.JobPageStatus: 1 for new pages, 2 rejected, 3 scanned (vcjobsmodify).
+-- App.JobPageStatus: 1 for new pages, 2 rejected, 3 scanned (VcJobsModify).
 INSERT INTO [dbo].[tbJobPageStatus] ([pageStatusID], [name], [langResName]) VALUES
     (1, 'Missing', 'txtJb_Missing'),
     (2, 'Rejected', 'txtJb_Rejected'),
@@ -517,7 +517,7 @@ INSERT INTO [dbo].[tbJobPageStatus] ([pageStatusID], [name], [langResName]) VALU
     (4, 'Erroneous', 'txtJb_Erroneous');
 GO
 
--- App.ScanStatus. A file whose job is cancelled goes back to 1 (vcjobsmodify).
+-- App.ScanStatus. A file whose job is cancelled goes back to 1 (VcJobsModify).
 INSERT INTO [dbo].[tbScanStatus] ([statusID], [name], [description], [langResName]) VALUES
     (1, 'Valid', 'Valid file, free to be assigned to a job', 'txtJb_Valid'),
     (2, 'Not processed', 'Not processed yet', 'txtJb_NoProcess'),
@@ -600,7 +600,7 @@ INSERT INTO [dbo].[tbInfoProduct] ([version], [comments], [client]) VALUES
 GO
 
 -- File-name parser: orderPart runs 1..n, and the one First page part (type 6) holds the format of
--- the page number. vcjobsmodify builds each page's estimated file name from these parts in order,
+-- the page number. VcJobsModify builds each page's estimated file name from these parts in order,
 -- for example LV_20250115_ED_1_001C for publication LV, edition ED, subproduct 1, page 1, cyan
 -- (the Padding type adds nothing to it). The First page and Color parts are locked.
 INSERT INTO [dbo].[tbScanParser] ([orderPart], [typeID], [format], [locked]) VALUES

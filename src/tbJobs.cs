@@ -834,7 +834,7 @@ namespace PresetGUI
 		
 		/// <summary>
 		/// Id of the tbJobsStatus row of a printing job, whose pages take scanned files. This is the
-		/// id vcjobsmodify and VcJobsList use for it; App.JobStatus names 3 Confirmed.
+		/// id VcJobsModify and VcJobsList use for it; App.JobStatus names 3 Confirmed.
 		/// </summary>
 		public enum jobStatus
 		{

@@ -123,7 +123,7 @@ namespace PresetGUI.View
 
         /// <summary>
         /// Id of the tbJobsStatus row of a printing job, the job whose pages take files. This is
-        /// the id vcjobsmodify and VcJobsList use for it; App.JobStatus names 3 Confirmed.
+        /// the id VcJobsModify and VcJobsList use for it; App.JobStatus names 3 Confirmed.
         /// </summary>
         public enum JobStatus
         {

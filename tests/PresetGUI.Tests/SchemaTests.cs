@@ -157,7 +157,7 @@ namespace PresetGUI.Tests
             Assert.Single(Rows("tbScanParams"));
             Assert.Single(Rows("tbInfoProduct"));
 
-            // vcjobsmodify reads the parser parts in order 1..n and the one First page part.
+            // VcJobsModify reads the parser parts in order 1..n and the one First page part.
             List<Dictionary<string, string>> parts = Rows("tbScanParser");
             Assert.Equal(Enumerable.Range(1, parts.Count), parts.Select(p => int.Parse(p["orderPart"])));
             Assert.Single(parts, p => p["typeID"] == "6");
