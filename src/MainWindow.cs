@@ -790,7 +790,7 @@ namespace PresetGUI
 		private void checkCanSaveAll()
 		{
 			Boolean checkCanSaveAll = false;
-			ViewControl cntrl = this.getPageFromTab(null);
+			ViewControl cntrl = null;
 
 			foreach (Object tab in tcWorkspace.Items)
 			{

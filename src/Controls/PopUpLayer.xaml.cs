@@ -12,7 +12,7 @@ namespace PresetGUI.Controls
         private UIElement parent;
 
         Action<bool> completeAction = null;
-        Action<bool, object> completeAction2 = null;
+        Action<bool, object> completeActionWithValue = null;
 
         public PopUpLayer()
         {
@@ -34,7 +34,7 @@ namespace PresetGUI.Controls
         {
             this.parent = parent;
             this.completeAction = completed;
-            this.completeAction2 = null;
+            this.completeActionWithValue = null;
             this.content.Content = objectToShow;
             this.Visibility = Visibility.Visible;
         }
@@ -42,7 +42,7 @@ namespace PresetGUI.Controls
         public void ShowDialog(UIElement parent, UserControl objectToShow, Action<bool, object> completed)
         {
             this.parent = parent;
-            this.completeAction2 = completed;
+            this.completeActionWithValue = completed;
             this.completeAction = null;
             this.content.Content = objectToShow;
             this.Visibility = Visibility.Visible;
@@ -60,9 +60,9 @@ namespace PresetGUI.Controls
             {
                 completeAction(result);
             }
-            else if (completeAction2 != null)
+            else if (completeActionWithValue != null)
             {
-                completeAction2(result, null);
+                completeActionWithValue(result, null);
             }
         }
 
@@ -72,9 +72,9 @@ namespace PresetGUI.Controls
             this.content.Content = null;
 
             // Only the callback given to the last ShowDialog is set; one without a value drops it.
-            if (completeAction2 != null)
+            if (completeActionWithValue != null)
             {
-                completeAction2(result, param);
+                completeActionWithValue(result, param);
             }
             else if (completeAction != null)
             {

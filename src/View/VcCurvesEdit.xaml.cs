@@ -102,7 +102,6 @@ namespace PresetGUI.View
         
         private void dgData_CellEditEnding(object sender, Microsoft.Windows.Controls.DataGridCellEditEndingEventArgs e)
         {
-            string fieldName = e.Column.SortMemberPath;            
             var ctrl = e.EditingElement as System.Windows.Controls.TextBox;
             
             bool error = false;
@@ -117,7 +116,7 @@ namespace PresetGUI.View
                     double res;
 
                     if (!double.TryParse(
-                    Convert.ToString(ctrl.Text),
+                    ctrl.Text,
                     System.Globalization.NumberStyles.Any,
                     System.Globalization.NumberFormatInfo.InvariantInfo,
                     out res))

@@ -403,7 +403,6 @@ namespace PresetGUI.View {
         }
 
         private void dgCommonCurves_CellEditEnding(object sender, Microsoft.Windows.Controls.DataGridCellEditEndingEventArgs e) {
-            string path = e.Column.SortMemberPath;
             TextBox element = e.EditingElement as TextBox;
             bool isWrongValue = false;
 
@@ -416,7 +415,7 @@ namespace PresetGUI.View {
                 }
                 else {
                     double value;
-                    if (!Double.TryParse(Convert.ToString(element.Text), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out value)) {
+                    if (!Double.TryParse(element.Text, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out value)) {
                         isWrongValue = true;
                     }
                 }

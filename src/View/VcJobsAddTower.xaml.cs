@@ -260,7 +260,7 @@ namespace PresetGUI.View
                         {
                             sectNum = i,
                             tbJobsTowers = jobstowerEdit,
-                            tbSectionMode = db.tbSectionMode.Where(s => s.sectModeID == 1).First()
+                            tbSectionMode = db.tbSectionMode.Where(s => s.sectModeID == (int)App.SectionMode.ColorColor).First()
                         };
                         jobstowerEdit.tbJobsTowSecs.Add(item);
                         jobstowerEdit.tbJobs.tbJobsTowSecs.Add(item);

@@ -32,7 +32,7 @@ namespace PresetGUI.View
             BindDataToEditForm();
 
             // Setup jobs timer
-            timerJobRefresh.Interval = 10000;
+            timerJobRefresh.Interval = MIN_SECONDS_REFRESH * 1000;
             // The refresh interval starts at 10 seconds. The configured wait_time from the first
             // scan-params row is used only when it is at least MIN_SECONDS_REFRESH. With no row,
             // or a smaller value, the default is kept: wait_time 30 gives 30000 ms, and wait_time
@@ -106,7 +106,7 @@ namespace PresetGUI.View
             foreach (tbJobsStatus js in db.tbJobsStatus)
             {
                 // Status 1 is not offered as a filter option.
-                if (js.statusID != 1) // No show OPEN job status
+                if (js.statusID != (int)App.JobStatus.New)
                     listJobsStatus.Add(js, Utils.getLoc(js.langResName));
             }
             // ItemsSource is cleared before it is assigned so the combo box always rebinds to the
@@ -298,7 +298,7 @@ namespace PresetGUI.View
             foreach (object o in dgJob.SelectedItems)
             {
                 DataGridItemJob dgjob = o as DataGridItemJob;
-                if (dgjob.job.statusID != 4) // Job CLOSED
+                if (dgjob.job.statusID != (int)App.JobStatus.Canceled)
                 {
                     MessageBox.Show(String.Format(Utils.getLoc("txtJb_ActiveJobRemove"), dgjob.job.jobID), Utils.getLoc("txtPop_Confirmation"), MessageBoxButton.OK);
                     return;
@@ -546,11 +546,11 @@ namespace PresetGUI.View
                     // Pages with status 2 are left out of the denominator. Completion is completed
                     // (status 3) over the rest, floored by integer division: 2 of 3 counted pages
                     // gives 66. No counted pages returns 0, which avoids a divide by zero.
-                    int pages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID != 2).Count(); //inactive(2)
+                    int pages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID != (int)App.JobPageStatus.Rejected).Count();
                     if (pages > 0)
                     {
                         // Closed (3)
-                        int completedPages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID == 3).Count();
+                        int completedPages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID == (int)App.JobPageStatus.Scanned).Count();
                         return completedPages * 100 / pages;
                     }
                     return 0;
@@ -560,11 +560,11 @@ namespace PresetGUI.View
             {
                 get
                 {
-                    int pages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID != 2).Count(); // inactive(2)
+                    int pages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID != (int)App.JobPageStatus.Rejected).Count();
                     if (pages > 0)
                     {
                         // Closed (3)
-                        int completedPages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID == 3).Count();
+                        int completedPages = App.db.tbJobPages.Where(o => o.jobID == job.jobID && o.pageStatusID == (int)App.JobPageStatus.Scanned).Count();
                         // This is the same calculation as completion, repeated so the grid column
                         // can show the count and the percentage together. For example, 5 closed
                         // out of 8 counted pages gives "5/8 (62%)". If the rule in completion

@@ -72,9 +72,9 @@ namespace PresetGUI.View
                 // inserted until saveViewChanges sees the draft status.
                 this.jobEdit = new tbJobs
                 {
-                    statusID = 1, //Non confirmed, configurable
+                    statusID = (int)App.JobStatus.New, //Non confirmed, configurable
                     subproduct = 1, // Simple
-                    tbJobsStatus = db.tbJobsStatus.Where(s => s.statusID == 1).First(),
+                    tbJobsStatus = db.tbJobsStatus.Where(s => s.statusID == (int)App.JobStatus.New).First(),
                     date = DateTime.Now.Date,
                 };
                 // The new job is marked changed so the view offers to save it even before any
@@ -218,7 +218,7 @@ namespace PresetGUI.View
                     statusLog = db.tbJobsStatus.Where(s => s.statusID == 3).First();
                     dicStatus.Add(statusLog, Utils.getLoc(statusLog.langResName));
                     // Cancel
-                    statusLog = db.tbJobsStatus.Where(s => s.statusID == 4).First();
+                    statusLog = db.tbJobsStatus.Where(s => s.statusID == (int)App.JobStatus.Canceled).First();
                     dicStatus.Add(statusLog, Utils.getLoc(statusLog.langResName));
                     // Enabled fields
                     tabPageMan.IsEnabled = false;
@@ -239,7 +239,7 @@ namespace PresetGUI.View
                     // Printing can be cancelled
                     dicStatus.Add(new tbJobsStatus(), String.Empty);
                     // Cancel
-                    statusLog = db.tbJobsStatus.Where(s => s.statusID == 4).First();
+                    statusLog = db.tbJobsStatus.Where(s => s.statusID == (int)App.JobStatus.Canceled).First();
                     dicStatus.Add(statusLog, Utils.getLoc(statusLog.langResName));
                     // Enabled/Disabled fields
                     tabPageMan.IsEnabled = true;
@@ -302,7 +302,7 @@ namespace PresetGUI.View
             bool changeToPrinting = false;
             // This flag is read before the status changes. It decides whether the job row must be
             // inserted rather than updated.
-            bool lastStatusIsDraft = (jobEdit.statusID == 1);
+            bool lastStatusIsDraft = (jobEdit.statusID == (int)App.JobStatus.New);
             try
             {
                 tbJobsStatus newStatus = this.cbNewStatus.SelectedValue as tbJobsStatus;
@@ -382,8 +382,8 @@ namespace PresetGUI.View
                                     // Remove from file
                                     if (jobPage.tbScanResumes != null)
                                     {
-                                        jobPage.tbScanResumes.tbScanFiles.statusID = 1;
-                                        jobPage.tbScanResumes.tbScanFiles.tbScanStatus = db.tbScanStatus.Where(s => s.statusID == 1).First();
+                                        jobPage.tbScanResumes.tbScanFiles.statusID = (int)App.ScanStatus.Valid;
+                                        jobPage.tbScanResumes.tbScanFiles.tbScanStatus = db.tbScanStatus.Where(s => s.statusID == (int)App.ScanStatus.Valid).First();
                                     }
                                     this.db.tbJobPages.DeleteOnSubmit(jobPage);
                                 }
@@ -425,7 +425,7 @@ namespace PresetGUI.View
                         Msg2Srv.sendMsg002(jobEdit.jobID);
                     }
                     // Job cancelled, ask to remove it
-                    if (newStatus.statusID == 4) // Cancelled
+                    if (newStatus.statusID == (int)App.JobStatus.Canceled)
                     {
                         MainWindow main = System.Windows.Application.Current.MainWindow as MainWindow;
                         if (main != null)
@@ -991,18 +991,18 @@ namespace PresetGUI.View
             // Mode 1 makes a section colour on both sides. On side 1, mode 2 also makes it colour.
             // On side 2, mode 3 does. Any other mode means black-only, so only the black row is
             // generated.
-            if (towerSide.sideID == 1) // In
+            if (towerSide.sideID == (int)App.TowerSide.Front)
                 // With (towerSide.sideID == 1 && sectModeID == 1) OR (towerSide.sideID == 1 && sectionModeId = 2))
-                if (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == 1).Count() <= 0)
-                    jobIsColor = (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == 2).Count() > 0);
+                if (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == (int)App.SectionMode.ColorColor).Count() <= 0)
+                    jobIsColor = (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == (int)App.SectionMode.ColorBlack).Count() > 0);
                 else
                     jobIsColor = true;
                 // Out
             else
             {
                 // With (towerSide.sideID == 2 && sectModeID == 1) OR (towerSide.sideID == 2 && sectionModeId = 3))
-                if (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == 1).Count() <= 0)
-                    jobIsColor = (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == 3).Count() > 0);
+                if (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == (int)App.SectionMode.ColorColor).Count() <= 0)
+                    jobIsColor = (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == (int)App.SectionMode.BlackColor).Count() > 0);
                 else
                     jobIsColor = true;
             }
@@ -1201,11 +1201,11 @@ namespace PresetGUI.View
                         // mode is 4 with colour 4; side 1 with mode 2; side 1 with mode 3 and
                         // colour 4; side 2 with mode 3; side 2 with mode 2 and colour 4. All other
                         // combinations are skipped.
-                        if (!(sec.sectModeID != 1 && (sec.sectModeID != 4 || inkZone.colorID != 4) && // Not partial print or partial print and not black
-                            !(inkZone.sideID == 1 && sec.sectModeID == 2) && // not partial in double print
-                            !(inkZone.sideID == 1 && sec.sectModeID == 3 && inkZone.colorID == 4) && // not partial out double print and black
-                            !(inkZone.sideID == 2 && sec.sectModeID == 3) && //not partial in out printp
-                            !(inkZone.sideID == 2 && sec.sectModeID == 2 && inkZone.colorID == 4))) //not partial out in print and black
+                        if (!(sec.sectModeID != (int)App.SectionMode.ColorColor && (sec.sectModeID != (int)App.SectionMode.BlackBlack || inkZone.colorID != (int)App.TowerColor.Black) && // Not partial print or partial print and not black
+                            !(inkZone.sideID == (int)App.TowerSide.Front && sec.sectModeID == (int)App.SectionMode.ColorBlack) && // not partial in double print
+                            !(inkZone.sideID == (int)App.TowerSide.Front && sec.sectModeID == (int)App.SectionMode.BlackColor && inkZone.colorID == (int)App.TowerColor.Black) && // not partial out double print and black
+                            !(inkZone.sideID == (int)App.TowerSide.Back && sec.sectModeID == (int)App.SectionMode.BlackColor) && //not partial in out printp
+                            !(inkZone.sideID == (int)App.TowerSide.Back && sec.sectModeID == (int)App.SectionMode.ColorBlack && inkZone.colorID == (int)App.TowerColor.Black))) //not partial out in print and black
                         {
                             // Setting tbJobs attaches the row to the job, so SubmitChanges inserts
                             // it. The row is of value type 2, the type that PageRow reads as
@@ -1219,8 +1219,8 @@ namespace PresetGUI.View
                                 colorID = inkZone.colorID,
                                 inkZoneID = inkZone.inkZoneID,
                                 tbInkZone = inkZone,
-                                inkZoneValueTypeID = 2,
-                                tbInkZoneValueTypes = db.tbInkZoneValueTypes.Where(o => o.inkZoneValueTypeID == 2).First(),
+                                inkZoneValueTypeID = (int)App.InkZoneValueType.Current,
+                                tbInkZoneValueTypes = db.tbInkZoneValueTypes.Where(o => o.inkZoneValueTypeID == (int)App.InkZoneValueType.Current).First(),
                                 value = inkZone.tbColors.defaultCurrentValue
                             };
                         }
@@ -1239,11 +1239,11 @@ namespace PresetGUI.View
                 // The percentages of the job's pages exclude rejected pages (status 2) and count
                 // status 3 as scanned.
                 // Integer division truncates: 7 of 9 shows 77 % scanned and 23 % missing.
-                int allRecords = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID != 2).Count();
+                int allRecords = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID != (int)App.JobPageStatus.Rejected).Count();
                 if (allRecords > 0)
                 {
                     // Calculate percent
-                    int numRecords = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID == 3).Count();
+                    int numRecords = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID == (int)App.JobPageStatus.Scanned).Count();
                     this.pbScanned.Value = (numRecords * 100 / allRecords);
                     this.lblScannedPercent.Content = numRecords + "/" + allRecords + " (" + this.pbScanned.Value + "%)";
                     this.pbMissing.Value = (100-this.pbScanned.Value);
@@ -1257,7 +1257,7 @@ namespace PresetGUI.View
                     this.lblMissingPercent.Content = "0/0 (100%)";
                 }
                 // Rejected
-                this.txbRejected.Text = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID == 2).Count().ToString();
+                this.txbRejected.Text = App.db.tbJobPages.Where(o => o.jobID == this.jobEdit.jobID && o.pageStatusID == (int)App.JobPageStatus.Rejected).Count().ToString();
                 // The selected row is remembered before the source is reset and reselected by
                 // jobID, colorID and pageNum. This is needed because every refresh builds new
                 // PageRow objects.
@@ -1370,7 +1370,7 @@ namespace PresetGUI.View
             {
                 btnAssign.IsEnabled = true;
                 // Only scanned pages (status 3) have a file to open.
-                btnOpenFile.IsEnabled = (rw.pageStatusID == 3);
+                btnOpenFile.IsEnabled = (rw.pageStatusID == (int)App.JobPageStatus.Scanned);
             }
             else
             {
@@ -1396,7 +1396,7 @@ namespace PresetGUI.View
                         PageRow page = this.dgFile.SelectedItems[0] as PageRow;
                         if (page != null)
                         {
-                            if (page.pageStatusID == 3)
+                            if (page.pageStatusID == (int)App.JobPageStatus.Scanned)
                                 main.openTabFileDetail(page.Page.tbScanResumes.fileID, page.Page.tbScanResumes.profileID);
                         }
                     }
@@ -1634,7 +1634,7 @@ namespace PresetGUI.View
                 {
                     // Status 1 pages show no user. Later statuses show the user who set the page,
                     // or the system label when no user is linked.
-                    if (this._page.pageStatusID != 1)
+                    if (this._page.pageStatusID != (int)App.JobPageStatus.Missing)
                     {
                         if (this._page.tbUsers != null)
                             return this._page.tbUsers.name;
@@ -1678,7 +1678,7 @@ namespace PresetGUI.View
                 this._page = page;
                 StringBuilder build = new StringBuilder();
                 // Ink values default(applied and final)
-                if (page.pageStatusID == 3) //Scanned
+                if (page.pageStatusID == (int)App.JobPageStatus.Scanned)
                 {
                     foreach (tbJobPageInkZone jobPageInk in page.tbJobPageInkZone)
                         build.Append(jobPageInk.valueScanned + " ");
@@ -1690,7 +1690,7 @@ namespace PresetGUI.View
                 // writes.
                 IEnumerable<tbJobInkZone> finalInk = (from k in page.tbJobs.tbJobInkZone
                                               from p in page.tbJobPageInkZone
-                                              where ((p.tbInkZone == k.tbInkZone) && (k.tbInkZoneValueTypes.inkZoneValueTypeID == 3)) //Calculated
+                                              where ((p.tbInkZone == k.tbInkZone) && (k.tbInkZoneValueTypes.inkZoneValueTypeID == (int)App.InkZoneValueType.Final)) //Calculated
                                               select k);
                 foreach (tbJobInkZone jobInk in finalInk)
                 {
@@ -1700,7 +1700,7 @@ namespace PresetGUI.View
                 build.Clear();
                 IEnumerable<tbJobInkZone> appliedInk = (from k in page.tbJobs.tbJobInkZone
                                                  from p in page.tbJobPageInkZone
-                                                 where (p.tbInkZone == k.tbInkZone) && (k.tbInkZoneValueTypes.inkZoneValueTypeID == 2) //Applied
+                                                 where (p.tbInkZone == k.tbInkZone) && (k.tbInkZoneValueTypes.inkZoneValueTypeID == (int)App.InkZoneValueType.Current) //Applied
                                                  select k);
                 foreach (tbJobInkZone jobInk in appliedInk)
                 {

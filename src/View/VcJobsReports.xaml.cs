@@ -180,7 +180,7 @@ namespace PresetGUI.View
                     // as enumerated.
                     var qSaved = from k in pagesel.tbJobs.tbJobInkZone
                                  from p in pagesel.tbJobPageInkZone
-                                 where p.tbInkZone == k.tbInkZone && k.tbInkZoneValueTypes.inkZoneValueTypeID == 3
+                                 where p.tbInkZone == k.tbInkZone && k.tbInkZoneValueTypes.inkZoneValueTypeID == (int)App.InkZoneValueType.Final
                                  select k;
                     foreach (tbJobInkZone inkZone in qSaved)
                     {
@@ -196,7 +196,7 @@ namespace PresetGUI.View
                     // the saved query for the difference to pair the right zones.
                     var qApplied = from k in pagesel.tbJobs.tbJobInkZone
                                    from p in pagesel.tbJobPageInkZone
-                                   where p.tbInkZone == k.tbInkZone && k.tbInkZoneValueTypes.inkZoneValueTypeID == 2
+                                   where p.tbInkZone == k.tbInkZone && k.tbInkZoneValueTypes.inkZoneValueTypeID == (int)App.InkZoneValueType.Current
                                    select k;
                     foreach (tbJobInkZone inkZone in qApplied)
                     {
@@ -251,7 +251,7 @@ namespace PresetGUI.View
                     dsData.partIn = pagesel.filePart.ToString();
                     var strValues = new StringBuilder();
                     // Scanned ink-zone values are listed only for pages with status 3.
-                    if (pagesel.pageStatusID == 3)
+                    if (pagesel.pageStatusID == (int)App.JobPageStatus.Scanned)
                     {
                         hasCurveApplied = true;
 
@@ -281,7 +281,7 @@ namespace PresetGUI.View
 
                     dsData.partOut = pagesel.filePart.ToString();
                     var strValues = new StringBuilder();
-                    if (pagesel.pageStatusID == 3)
+                    if (pagesel.pageStatusID == (int)App.JobPageStatus.Scanned)
                     {
                         hasCurveApplied = true;
                         foreach (tbJobPageInkZone p in pagesel.tbJobPageInkZone)
