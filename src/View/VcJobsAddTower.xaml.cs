@@ -132,7 +132,7 @@ namespace PresetGUI.View
         }
         #endregion
 
-        #region IViewControl
+        #region ViewControl
 
         protected override bool saveViewChanges()
         {

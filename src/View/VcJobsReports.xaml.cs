@@ -17,7 +17,7 @@ namespace PresetGUI.View
     public partial class VcJobsReports : PresetGUI.Controls.ViewControl
     {
         tbJobs jobEdit = null;
-        #region 'IContainer' Mass production
+        #region Report data sources
         private System.Windows.Forms.BindingSource BindingHeaderFooter;
         private System.Windows.Forms.BindingSource BindingContent;
         private System.ComponentModel.IContainer mform_components = null;
