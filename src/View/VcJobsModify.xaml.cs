@@ -991,7 +991,7 @@ namespace PresetGUI.View
             // Mode 1 makes a section colour on both sides. On side 1, mode 2 also makes it colour.
             // On side 2, mode 3 does. Any other mode means black-only, so only the black row is
             // generated.
-            if (towerSide.sideID == (int)App.TowerSide.Front)
+            if (towerSide.sideID == (int)App.TowerSide.Front) // In
                 // With (towerSide.sideID == 1 && sectModeID == 1) OR (towerSide.sideID == 1 && sectionModeId = 2))
                 if (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == (int)App.SectionMode.ColorColor).Count() <= 0)
                     jobIsColor = (jobsTower.tbJobsTowSecs.Where(o => o.sectNum == numSection && o.sectModeID == (int)App.SectionMode.ColorBlack).Count() > 0);
